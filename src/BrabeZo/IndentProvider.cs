@@ -12,7 +12,7 @@ using System.Linq;
 public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextChangeEventSink
 {
     private const int WhitespaceTokenId = 1;
-    private const int LineTerminatorTokenId = 42;
+    private const int LineTerminatorTokenId = 43;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="AutoIndentProvider"/> class.

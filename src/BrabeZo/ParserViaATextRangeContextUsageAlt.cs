@@ -15,7 +15,7 @@ public sealed class GrammarParser : LLParserBase
     public GrammarParser() : base(new BrabeZoGrammar())
     {
         SyntaxClassificationTypes elementFactory = new SyntaxClassificationTypes();
-        elementFactory.uz();
+        elementFactory.GetClassificationTypes();
         lexer = new SourceLexer(elementFactory);
     }
 

@@ -25,7 +25,7 @@ public sealed class SyntaxLanguageDefinition : SyntaxLanguage {
 		// Create and register services
 		if (AppInfo.ut()) {
 			SyntaxClassificationTypes classifier = new SyntaxClassificationTypes();
-			classifier.uz();
+			classifier.GetClassificationTypes();
 			
 			SourceLexer lexicalClassifier = new SourceLexer(classifier);
 			this.RegisterService<ILexer>(lexicalClassifier);
@@ -51,6 +51,7 @@ public sealed class SyntaxLanguageDefinition : SyntaxLanguage {
 			this.RegisterService<KeywordCompletionProvider>(new KeywordCompletionProvider());
 			this.RegisterService<MemberCompletionProvider>(new MemberCompletionProvider());
 			this.RegisterTextFormatter(new AutoIndentFormatter());
+			this.RegisterService<IIndentProvider>(new AutoIndentProvider());
 			this.RegisterStructureMatcher(new StructureMatcher());
 			this.RegisterService<TextViewTaggerProvider<DelimiterHighlightTagger>>(new TextViewTaggerProvider<DelimiterHighlightTagger>(typeof(DelimiterHighlightTagger)));
 			this.RegisterDelimiterAutoCompleter(new DelimiterAutoCompleter() {

@@ -15,7 +15,7 @@ using System.Windows.Media;
 /// <summary>
 /// Represents a tagger that handles syntax highlighting.
 /// </summary>
-internal sealed class RegexClassificationTagger : TaggerBase<IClassificationTag>
+internal sealed partial class RegexClassificationTagger : TaggerBase<IClassificationTag>
 {
     private static IClassificationType wordHighlightType;
 
@@ -81,26 +81,6 @@ internal sealed class RegexClassificationTagger : TaggerBase<IClassificationTag>
         {
             OnTagsChanged(new TagsChangedEventArgs(new TextSnapshotRange(editorView.SyntaxEditor.Document.CurrentSnapshot, editorView.SyntaxEditor.Document.CurrentSnapshot.TextRange)));
         }
-    }
-
-    /// <summary>
-    /// Requests the tags that overlap the specified spans.
-    /// </summary>
-    /// <param name="spans">A <see cref="NormalizedTextSnapshotRangeCollection"/>.</param>
-    /// <param name="parameter">An optional user-defined parameter associated with the request.</param>
-    /// <returns>An enumeration of tags.</returns>
-    public override IEnumerable<TagSnapshotRange<IClassificationTag>> GetTags(NormalizedTextSnapshotRangeCollection spans, Object parameter)
-    {
-        // Get the start and end offsets for the spans.
-        var start = spans[0].Start.Position.Offset;
-        var end = spans[spans.Count - 1].End.Position.Offset;
-
-        // Return tags at appropriate ranges.
-        yield return new TagSnapshotRange<IClassificationTag>
-        (
-            new TextSnapshotRange(this.CurrentSnapshot, new TextRange(start, end)),
-            new ClassificationTag(BrabeZo.VAPTokenClassificationTypes.ParserError)
-        );
     }
 
     /// <summary>

@@ -590,7 +590,7 @@ public sealed class BrabeZoGrammar : Grammar
         string key = AppInfo.uw(name);
         if (AppInfo.fi.ContainsKey(key))
         {
-            int expectedCount = AppInfo.fi[key].un().Count;
+            int expectedCount = AppInfo.fi[key].GetTags().Count;
             if (expectedCount != argumentCount)
             {
                 TextPosition start = state.Snapshot.OffsetToPosition(node.StartOffset.GetValueOrDefault());

@@ -210,7 +210,7 @@ namespace BrabeZo {
                 }
             }
             else {
-				fileName = string.Format("default{0}{1}", ++DocumentWindow_Count, ext.ToLowerInvariant());
+				fileName = string.Format("default{0}{1}", ++DocumentWindow_Count, ext.TrimStart('*').ToLowerInvariant());
             }
 
             documentWindow = new EditorDocumentWindow(new DocumentData() {
@@ -619,8 +619,8 @@ namespace BrabeZo {
             if (e.Data.GetDataPresent(DataFormats.FileDrop)) {
                 string[] fileData = e.Data.GetData(DataFormats.FileDrop, true) as string[];
                 if (fileData.Length > 0) {
-                    Array.ForEach(fileData, delegate (string filePath) {
-                        if (filePath.EndsWith(".ps", StringComparison.CurrentCultureIgnoreCase) && string.Compare(Path.GetExtension(filePath), @"*.ps", true) == 0 && System.IO.File.Exists(filePath)) {
+                    System.Array.ForEach(fileData, delegate (string filePath) {
+                        if (filePath.EndsWith(".ps", StringComparison.CurrentCultureIgnoreCase) && string.Compare(Path.GetExtension(filePath), @".ps", true) == 0 && System.IO.File.Exists(filePath)) {
                             OpenFile(filePath);
                         }
                     });

@@ -47,16 +47,16 @@ public sealed class AutoIndentFormatter : ITextFormatter
 
                         if (reader.Token.Id != 43 && reader.Token.Id != 3 && reader.Token.Id != 5 &&
                             reader.Token.Id != 4 && reader.Token.Id != 2 && reader.Token.Id != 42 && reader.Token.Id != 41)
-                            indentBuilder += "    ";
+                            indentBuilder += " ";
 
                         break;
 
                     case 42:
 
                         if ((StatementIsSwitch && reader.Token.Id == 30) || SwitchOpenDetected)
-                            indentBuilder += "    " + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
+                            indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         else
-                            indentBuilder += "    ";
+                            indentBuilder += " ";
 
                         break;
 
@@ -86,7 +86,7 @@ public sealed class AutoIndentFormatter : ITextFormatter
                     case 38:
                     case 39:
 
-                        indentBuilder += "    ";
+                        indentBuilder += " ";
 
                         break;
 
@@ -95,7 +95,7 @@ public sealed class AutoIndentFormatter : ITextFormatter
                             SwitchOpenDetected = false;
                             StatementIsSwitch = false;
                             indentLevel--;
-                            indentBuilder += "    " + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
+                            indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         }
                         break;
 
@@ -103,14 +103,14 @@ public sealed class AutoIndentFormatter : ITextFormatter
                     case 46:
                     case 49:
 
-                        indentBuilder += "    " + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
+                        indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
 
                         break;
 
                     case 14:
 
                         if (reader.Token.Id == 30)
-                            indentBuilder += "    " + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
+                            indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
 
                         break;
 
@@ -120,7 +120,7 @@ public sealed class AutoIndentFormatter : ITextFormatter
                     case 13:
                         {
                             indentLevel++;
-                            indentBuilder += "    " + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
+                            indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         }
                         break;
 
@@ -135,16 +135,16 @@ public sealed class AutoIndentFormatter : ITextFormatter
                             if (reader.Token.Id == 48 || reader.Token.Id == 13 || reader.Token.Id == 14)
                                 indentBuilder = string.Empty;
                             else
-                                indentBuilder = "    ";
+                                indentBuilder = "\n";
 
                             indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         }
                         break;
                 }
 
-                if (reader.Token.Id == 30 && reader.PeekToken().Id == 41)
+                if (reader.Token.Id == 30 && reader.PeekToken()?.Id == 41)
                 {
-                    indentBuilder = "    ";
+                    indentBuilder = "\n";
                     indentLevel = 0;
                     indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                 }
@@ -167,14 +167,14 @@ public sealed class AutoIndentFormatter : ITextFormatter
                         CaseOrDefaultDetected = true;
                     }
 
-                    indentBuilder = "    ";
+                    indentBuilder = "\n";
                     indentLevel = 0;
                     indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                 }
 
                 if (reader.Token.Id == 14 || reader.Token.Id == 13)
                 {
-                    indentBuilder = "    ";
+                    indentBuilder = "\n";
                     indentLevel--;
                     indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                 }
@@ -189,7 +189,7 @@ public sealed class AutoIndentFormatter : ITextFormatter
 
         if (snapshot.SnapshotRange.StartOffset == textSnapshotRange.StartOffset)
             if (snapshot.SnapshotRange.EndOffset == textSnapshotRange.EndOffset)
-                textChange.InsertText(textSnapshotRange.EndOffset, "    ");
+                textChange.InsertText(textSnapshotRange.EndOffset, "\n");
 
         textChange.Apply();
     }

@@ -1,6 +1,6 @@
 using System;
 
-public sealed class FileTreeNode : BrabeZo.GridsCommon.ThreeStateCheckableTreeNodeModel {
+public sealed partial class FileTreeNode : BrabeZo.GridsCommon.ThreeStateCheckableTreeNodeModel {
     private string _mPath;
     private bool _mIsFile;
     public FileTreeNode() {

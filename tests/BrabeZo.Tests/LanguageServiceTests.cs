@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ActiproSoftware.Text;
+using ActiproSoftware.Text.Implementation;
+using ActiproSoftware.Text.Lexing;
+using ActiproSoftware.Text.Parsing;
+using ActiproSoftware.Windows.Controls.SyntaxEditor.Outlining.Implementation;
+using Xunit;
+
+public class LanguageServiceTests
+{
+    // Mono has no WPF: the first load of SyntaxEditor (a WPF control) fails, and with it the first class whose interface
+    // signatures name it (AutoIndentProvider, ParameterInfoProvider); once it has failed here, those classes load.
+    static LanguageServiceTests()
+    {
+        try { Type.GetType("ActiproSoftware.Windows.Controls.SyntaxEditor.SyntaxEditor, ActiproSoftware.SyntaxEditor.Wpf", true); }
+        catch (Exception) { }
+    }
+
+    // A document in the language SyntaxLanguageDefinition builds, without its licence gate and WPF highlighting styles.
+    private static CodeDocument CreateDocument(string text, bool parse = false)
+    {
+        var lexer = new SourceLexer(new TestClassificationTypes());
+        var language = new SyntaxLanguage("vapscript");
+        language.RegisterService<ILexer>(lexer);
+        if (parse)
+            language.RegisterParser(new GrammarParser(lexer));
+        var document = new CodeDocument { Language = language };
+        document.SetText(text);
+        return document;
+    }
+
+    private static TextSnapshotOffset At(ITextSnapshot snapshot, string text, int delta = 0) =>
+        new TextSnapshotOffset(snapshot, snapshot.Text.IndexOf(text) + delta);
+
+    [Fact]
+    public void FormatterIndentsBlocksAndSubroutines()
+    {
+        var document = CreateDocument("PROGRAM p;CONST a = 1, b = 2;\nSUBROUTINE s;x:=1;\n  y := 2.\nIF a = 1 THEN GOSUB s\n     ELSE\nx := b END\n.\n");
+        new AutoIndentFormatter().Format(document.CurrentSnapshot.SnapshotRange);
+        Assert.Equal(
+            "PROGRAM p;\nCONST\n\ta = 1,\n\tb = 2;\nSUBROUTINE s;\n\tx := 1;\n\ty := 2 .\n"
+            + "IF a = 1 THEN\n\tGOSUB s\nELSE\n\tx := b\nEND.\n",
+            document.CurrentSnapshot.Text);
+    }
+
+    [Fact]
+    public void IndentGrowsAfterThenAndShrinksAtEnd()
+    {
+        var document = CreateDocument("PROGRAM p;\nIF a = 1 THEN\n    x := 1\nEND\n");
+        var snapshot = document.CurrentSnapshot;
+        var provider = new AutoIndentProvider();
+        Assert.Equal(4, provider.GetIndentAmount(At(snapshot, "x :="), 0));
+        Assert.Equal(0, provider.GetIndentAmount(At(snapshot, "END"), 4));
+    }
+
+    [Fact]
+    public void OutliningSourceAndSymbolsHoldEachSubroutine()
+    {
+        var text = "PROGRAM p;\nSUBROUTINE a;\n    x := 1\n.\nSUBROUTINE b;\n    y := 2\n.\nGOSUB a\n.\n";
+        var document = CreateDocument(text, true);
+        var snapshot = document.CurrentSnapshot;
+        int semiA = text.IndexOf(';', text.IndexOf("SUBROUTINE a")), endA = text.IndexOf('.', semiA) + 1;
+        int semiB = text.IndexOf(';', text.IndexOf("SUBROUTINE b")), endB = text.IndexOf('.', semiB) + 1;
+
+        var source = (RangeOutliningSourceBase)new Outliner().GetOutliningSource(snapshot);
+        Assert.Equal(new[] { new TextRange(semiA, endA), new TextRange(semiB, endB) }, source.Nodes.Select(n => n.Key));
+
+        var symbols = new NavigableSymbolProvider().GetSymbols(new TextSnapshotOffset(snapshot, 0)).ToList();
+        Assert.Equal(new[] { "a", "b" }, symbols.Select(s => (string)s.ContentProvider.GetContent()));
+        Assert.Equal(new[] { text.IndexOf("SUBROUTINE a"), text.IndexOf("SUBROUTINE b") }, symbols.Select(s => s.SnapshotRange.StartOffset));
+    }
+
+    [Fact]
+    public void CallSiteIsTheFunctionAroundOrAtTheOffset()
+    {
+        var snapshot = CreateDocument("PROGRAM p;\nSet_sg(1, (green));\nx := 1\n.").CurrentSnapshot;
+        var provider = new ParameterInfoProvider();
+        var name = new TextRange(snapshot.Text.IndexOf("Set_sg"), snapshot.Text.IndexOf("("));
+
+        var calls = new[] { provider.jq(At(snapshot, "green"), true), provider.jq(At(snapshot, "1,"), true), provider.jq(At(snapshot, "sg"), false) };
+        Assert.All(calls, call =>
+        {
+            Assert.Equal("Set_sg", call.GetLabel());
+            Assert.Equal(ParserState.FunctionReference, call.GetMode());
+            Assert.Equal(name, call.GetRange().Value.TextRange);
+        });
+        Assert.Equal(new int?[] { 1, 0, null }, calls.Select(c => c.GetSequenceNumber()));
+
+        Assert.Null(provider.jq(At(snapshot, ");", 1), true));
+        Assert.Null(provider.jq(At(snapshot, "x"), true));
+        Assert.Null(provider.jq(At(snapshot, "x"), false));
+    }
+
+    [Fact]
+    public void SignatureNamesTheParametersAndMarksTheCurrentOne()
+    {
+        var function = new SnippetInfo("Set_sg", "Signal group", "Sets a signal group's display.", new List<string> { "signalGroup", "display" });
+        var content = (string)new SignatureContentProvider(function, false) { ParameterIndex = 1 }.GetContent();
+
+        Assert.Contains("Set_sg", content);
+        Assert.Contains("signalGroup", content);
+        Assert.Contains(LocalizedStrings.kc(-1870989651) + "display" + LocalizedStrings.kc(-1870989657), content);
+        Assert.DoesNotContain(LocalizedStrings.kc(-1870989651) + "signalGroup", content);
+    }
+}
