@@ -55,6 +55,20 @@ public class LanguageServiceTests
         Assert.Equal(0, provider.GetIndentAmount(At(snapshot, "END"), 4));
     }
 
+    // On the snapshot that formatting made: SUBROUTINE and ELSE indent the next line, ELSE outdents,
+    // and a line after a statement keeps that statement's indent (a tab).
+    [Theory]
+    [InlineData("x :=", 4)]
+    [InlineData("y :=", 4)]
+    [InlineData("ELSE", 0)]
+    [InlineData("c :=", 4)]
+    public void IndentFollowsSubroutineElseAndTheStatementBefore(string at, int indent)
+    {
+        var document = CreateDocument("PROGRAM p;\nSUBROUTINE s;x := 1;y := 2.\nIF a = 1 THEN b := 1;ELSE c := 2 END.");
+        new AutoIndentFormatter().Format(document.CurrentSnapshot.SnapshotRange);
+        Assert.Equal(indent, new AutoIndentProvider().GetIndentAmount(At(document.CurrentSnapshot, at), 0));
+    }
+
     [Fact]
     public void OutliningSourceAndSymbolsHoldEachSubroutine()
     {
@@ -91,6 +105,21 @@ public class LanguageServiceTests
         Assert.Null(provider.jq(At(snapshot, ");", 1), true));
         Assert.Null(provider.jq(At(snapshot, "x"), true));
         Assert.Null(provider.jq(At(snapshot, "x"), false));
+    }
+
+    // The innermost open function call holds the caret ('|'); commas inside brackets or closed calls do not count; ';' ends every call.
+    [Theory]
+    [InlineData("x := Interstage(Tab[1, 2], |3)", "Interstage", 1)]
+    [InlineData("x := Interstage(Headway(1), |2)", "Interstage", 1)]
+    [InlineData("x := Interstage(1, Headway(|2", "Headway", 0)]
+    [InlineData("Set_sg(1, green; x := (|2", null, null)]
+    public void CallSiteOfNestedCallsIsTheInnermostOpenOne(string statement, string function, int? index)
+    {
+        var text = "PROGRAM p;\n" + statement;
+        var snapshot = CreateDocument(text.Replace("|", "")).CurrentSnapshot;
+        var call = new ParameterInfoProvider().jq(new TextSnapshotOffset(snapshot, text.IndexOf('|')), true);
+        Assert.Equal(function, call?.GetLabel());
+        Assert.Equal(index, call?.GetSequenceNumber());
     }
 
     [Fact]

@@ -72,4 +72,26 @@ public class LexerTests
             "/*=Comment", " a=Comment", "\n=Comment", "b =Comment", "*/=Comment", "x=Identifier", "10=Number", "END=Keyword",
         }, tags);
     }
+
+    [Fact]
+    public void CommentsDoNotNest()
+    {
+        Assert.Equal("MultiLineCommentStartDelimiter MultiLineCommentText MultiLineCommentLineTerminator MultiLineCommentText MultiLineCommentEndDelimiter END",
+            Lex("/* a\n/* b */ END"));
+    }
+
+    // The argument-count check and parameter info find a catalogued function by its token: a function with parameters
+    // must lex as a statement or expression function, one without as a value; every catalogued keyword as a keyword.
+    [Fact]
+    public void CatalogueNamesLexAsWhatTheyName()
+    {
+        var lexer = new SourceLexer(new TestClassificationTypes());
+        Assert.All(AppInfo.fi.Values, f =>
+        {
+            var token = Assert.Single(lexer.Tokenize(f.Name));
+            Assert.True(f.GetTags().Count > 0 ? token.Id == VAPTokenId.StatementFUNCTION || token.Id == VAPTokenId.ExpressionFUNCTION
+                : token.Id == VAPTokenId.FUNCTIONValue, f.Name + " lexes as " + Ids.GetKey(token.Id));
+        });
+        Assert.All(AppInfo.fl, k => Assert.InRange(Assert.Single(lexer.Tokenize(k.Item1)).Id, VAPTokenId.IF, VAPTokenId.UNTIL));
+    }
 }

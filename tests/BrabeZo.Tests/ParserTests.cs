@@ -34,12 +34,15 @@ public class ParserTests
             case SimpleName n: return n.Text;
             case LiteralExpression l: return l.StringValue;
             case FunctionAccessExpression f: return $"{f.Name}({string.Join(", ", f.ArgumentList.Members.Select(Show))})";
-            case ArrayAccessExpression a: return $"{a.Name}[{Show(a.Dim1)}]";
+            case ArrayAccessExpression a: return $"{a.Name}[{Show(a.Dim1)}{(a.Dim2 == null ? "" : ", " + Show(a.Dim2))}]";
             case AssignmentStatement s: return $"{Show(s.LeftExpr)} := {Show(s.Expression)}";
             case SetFunctionStatement s: return $"{s.Name}({string.Join(", ", s.ArgumentList.Members.Select(Show))})";
             case LabelStatement s: return $"{s.Label}: {Show(s.Stat)}";
             case GosubStatement s: return "GOSUB " + s.Label;
             case GotoStatement s: return "GOTO " + s.Label;
+            case WaitStatement s: return $"WAIT_AT {s.Label} UNTIL {Show(s.Expression)}";
+            case TraceStatement s: return s.Option is TraceOptionVariable v
+                ? $"TRACE({Show(v.Var1)}{(v.Var2 == null ? "" : ", " + Show(v.Var2))})" : $"TRACE({((TraceOptionLiteral)s.Option).Text})";
             case IfStatement s: return $"IF {Show(s.Condition)} THEN {Show(s.Then)}{(s.Else == null ? "" : " ELSE " + Show(s.Else))} END";
             case Statements s: return string.Join("; ", s.Members.Select(Show));
             case Statements2 s: return string.Join("; ", s.Members.Select(Show));
@@ -74,6 +77,9 @@ public class ParserTests
     [InlineData("x := 1; Interstage(1).", "1:8 Interstage with 2 argument(s) expected")]
     [InlineData("x := Headway(1, 2).", "1:5 Headway with 1 argument(s) expected")]
     [InlineData("L1 : GOTO L1.", "1:3 No space is allowed between a label and its colon.")]
+    [InlineData("L1\n: GOTO L1.", "")]
+    [InlineData("SUBROUTINE s;\n  Sg_green(1, 2).\nGOSUB s.", "2:2 Sg_green with 1 argument(s) expected")]
+    [InlineData("L: IF a = 1 THEN b := 1 ELSE Sg_red(1, 2) END.", "1:29 Sg_red with 1 argument(s) expected")]
     public void SemanticCheckReportsOneErrorWhereItApplies(string statements, string error)
     {
         Assert.Equal(error, Errors(Parse("PROGRAM p;\n" + statements)));
@@ -86,5 +92,31 @@ public class ParserTests
         Assert.Equal("2:9 'THEN' expected", Errors(data));
         var statements = ((CompilationUnit)data.Ast).Statements;
         Assert.Equal("c := 3", Show(statements.Members.Last()));
+    }
+
+    // ';' before ELSE and END; an array element or a name left of ':='; TRACE forms; WAIT_AT.
+    [Theory]
+    [InlineData("IF a = 1 THEN b := 1; ELSE c := 2; END; d := 3.", "IF (a Equality 1) THEN b := 1 ELSE c := 2 END; d := 3")]
+    [InlineData("Tab[1, 2] := Tab[x]; y := z.", "Tab[1, 2] := Tab[x]; y := z")]
+    [InlineData("TRACE(ALL); TRACE(VARIABLE(a[1], b)); L: WAIT_AT L UNTIL x = 1.", "TRACE(ALL); TRACE(a[1], b); L: WAIT_AT L UNTIL (x Equality 1)")]
+    public void StatementFormsParse(string statements, string expected)
+    {
+        var data = Parse("PROGRAM p;\n" + statements);
+        Assert.Equal("", Errors(data));
+        Assert.Equal(expected, Show(((CompilationUnit)data.Ast).Statements));
+    }
+
+    // A broken program header resumes at the next section; a subroutine whose header errored leaves no node (the outliner reads every
+    // subroutine's SemiPosition), one whose body errored keeps its name; parsing goes on at the next subroutine.
+    [Theory]
+    [InlineData("PROGRAM;\nVAP_FREQUENCY 3;\nx := 1.", "0:7 Identifier expected", "3 |  | x := 1")]
+    [InlineData("PROGRAM p;\nSUBROUTINE sa x := 1.\nSUBROUTINE sb;\n  y := 2.\nGOSUB sb.", "1:14 ';' expected", " | sb: y := 2 | GOSUB sb")]
+    [InlineData("PROGRAM p;\nSUBROUTINE sa;\n  ) ) .\nSUBROUTINE sb;\n  y := 2.\nGOSUB sb.", "2:2 Statement expected", " | sa:  / sb: y := 2 | GOSUB sb")]
+    public void BrokenHeadersAndBodiesAreSkipped(string text, string errors, string unit)
+    {
+        var data = Parse(text);
+        Assert.Equal(errors, Errors(data));
+        var u = (CompilationUnit)data.Ast;
+        Assert.Equal(unit, $"{u.VapFreq?.Freq} | {string.Join(" / ", u.Subs.Select(s => s.Name + ": " + Show(s.Stats)))} | {Show(u.Statements)}");
     }
 }

@@ -10,7 +10,6 @@ namespace ActiproSoftware.Text
 
     public interface ITextFormatter
     {
-        void Format(TextSnapshotRange snapshotRange);
     }
 
     public interface ITextBufferReader

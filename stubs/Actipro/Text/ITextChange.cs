@@ -22,20 +22,17 @@ namespace ActiproSoftware.Text
 
     public interface ITextChangeType
     {
-        string Key { get; }
     }
 
     public static class TextChangeTypes
     {
         private sealed class ChangeType : ITextChangeType
         {
-            public ChangeType(string key) { Key = key; }
-            public string Key { get; }
         }
 
-        public static readonly ITextChangeType AutoFormat = new ChangeType("AutoFormat");
-        public static readonly ITextChangeType AutoIndent = new ChangeType("AutoIndent");
-        public static readonly ITextChangeType Custom = new ChangeType("Custom");
+        public static readonly ITextChangeType AutoFormat = new ChangeType();
+        public static readonly ITextChangeType AutoIndent = new ChangeType();
+        public static readonly ITextChangeType Custom = new ChangeType();
     }
 
     public enum TextChangeOffsetDelta

@@ -15,9 +15,9 @@ namespace ActiproSoftware.Text
         private static IList<TextSnapshotRange> Normalize(IEnumerable<TextSnapshotRange> snapshotRanges)
         {
             var result = new List<TextSnapshotRange>();
-            foreach (var range in snapshotRanges.OrderBy(r => Math.Min(r.StartOffset, r.EndOffset)))
+            foreach (var range in snapshotRanges.OrderBy(r => r.TextRange.FirstOffset))
             {
-                int start = Math.Min(range.StartOffset, range.EndOffset), end = Math.Max(range.StartOffset, range.EndOffset);
+                int start = range.TextRange.FirstOffset, end = range.TextRange.LastOffset;
                 var last = result.Count - 1;
                 if (last >= 0 && start <= result[last].EndOffset)
                     result[last] = new TextSnapshotRange(range.Snapshot, result[last].StartOffset, Math.Max(end, result[last].EndOffset));

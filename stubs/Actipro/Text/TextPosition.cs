@@ -13,7 +13,5 @@ namespace ActiproSoftware.Text
         public int Character { get; }
         public int DisplayLine => Line + 1;
         public int DisplayCharacter => Character + 1;
-
-        public override string ToString() => $"({Line},{Character})";
     }
 }

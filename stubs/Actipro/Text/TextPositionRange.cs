@@ -11,7 +11,5 @@ namespace ActiproSoftware.Text
 
         public TextPosition StartPosition { get; }
         public TextPosition EndPosition { get; }
-
-        public override string ToString() => $"{StartPosition}-{EndPosition}";
     }
 }

@@ -27,6 +27,5 @@ namespace ActiproSoftware.Text
         public override int GetHashCode() => StartOffset * 397 ^ EndOffset;
         public static bool operator ==(TextRange a, TextRange b) => a.Equals(b);
         public static bool operator !=(TextRange a, TextRange b) => !a.Equals(b);
-        public override string ToString() => $"{StartOffset}-{EndOffset}";
     }
 }

@@ -15,7 +15,6 @@ namespace ActiproSoftware.Text
         public int Offset { get; }
         public bool IsDeleted => Snapshot == null;
         public TextPosition Position => Snapshot.OffsetToPosition(Offset);
-        public override string ToString() => Offset.ToString();
     }
 
     public enum TextRangeTrackingModes

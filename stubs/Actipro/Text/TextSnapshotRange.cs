@@ -40,6 +40,5 @@ namespace ActiproSoftware.Text
         public override int GetHashCode() => (Snapshot?.GetHashCode() ?? 0) ^ TextRange.GetHashCode();
         public static bool operator ==(TextSnapshotRange a, TextSnapshotRange b) => a.Equals(b);
         public static bool operator !=(TextSnapshotRange a, TextSnapshotRange b) => !a.Equals(b);
-        public override string ToString() => TextRange.ToString();
     }
 }

@@ -3,6 +3,5 @@ namespace ActiproSoftware.Text.Analysis
 {
     public interface IExampleTextProvider
     {
-        string GetExampleText();
     }
 }

@@ -9,6 +9,5 @@ namespace ActiproSoftware.Text.Implementation
         }
 
         public string Key { get; }
-        public override string ToString() => Key;
     }
 }

@@ -28,7 +28,7 @@ namespace ActiproSoftware.Text.Implementation
         public void ReplaceText(TextRange textRange, string newText)
         {
             newText = TextDocument.Normalize(newText);
-            int start = Math.Min(textRange.StartOffset, textRange.EndOffset) + (sequential ? delta : 0);
+            int start = textRange.FirstOffset + (sequential ? delta : 0);
             start = Math.Max(0, Math.Min(start, text.Length));
             int length = Math.Min(textRange.Length, text.Length - start);
             if (length == 0 && newText.Length == 0)

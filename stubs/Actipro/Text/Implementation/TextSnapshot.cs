@@ -8,7 +8,7 @@ namespace ActiproSoftware.Text.Implementation
 {
     internal sealed class TextSnapshot : ITextSnapshot, ITextSnapshotLineCollection
     {
-        private readonly List<int> lineStarts = new List<int> { 0 };
+        private readonly List<int> lineStarts;
         private ILexer tokensLexer;
         private IList<IToken> tokens;
 
@@ -18,9 +18,7 @@ namespace ActiproSoftware.Text.Implementation
             Text = text;
             Previous = previous;
             Change = change;
-            for (int i = 0; i < text.Length; i++)
-                if (text[i] == '\n')
-                    lineStarts.Add(i + 1);
+            lineStarts = GetLineStarts(text);
         }
 
         internal TextSnapshot Previous { get; }
@@ -33,7 +31,7 @@ namespace ActiproSoftware.Text.Implementation
         public TextRange TextRange => new TextRange(0, Length);
         public TextSnapshotRange SnapshotRange => new TextSnapshotRange(this, TextRange);
 
-        public string GetSubstring(TextRange textRange) => GetSubstring(Math.Min(textRange.StartOffset, textRange.EndOffset), textRange.Length);
+        public string GetSubstring(TextRange textRange) => GetSubstring(textRange.FirstOffset, textRange.Length);
 
         public string GetSubstring(int offset, int length)
         {
@@ -41,12 +39,7 @@ namespace ActiproSoftware.Text.Implementation
             return Text.Substring(offset, Math.Max(0, Math.Min(length, Length - offset)));
         }
 
-        public TextPosition OffsetToPosition(int offset)
-        {
-            offset = Math.Max(0, Math.Min(offset, Length));
-            int line = IndexOf(offset);
-            return new TextPosition(line, offset - lineStarts[line]);
-        }
+        public TextPosition OffsetToPosition(int offset) => ToPosition(lineStarts, Math.Max(0, Math.Min(offset, Length)));
 
         public int PositionToOffset(TextPosition position)
         {
@@ -73,6 +66,28 @@ namespace ActiproSoftware.Text.Implementation
             return tokens;
         }
 
+        // Line starts of a text, and an offset's line and character by them (the lexer uses both too).
+        internal static List<int> GetLineStarts(string text)
+        {
+            var lineStarts = new List<int> { 0 };
+            for (int i = 0; i < text.Length; i++)
+                if (text[i] == '\n')
+                    lineStarts.Add(i + 1);
+            return lineStarts;
+        }
+
+        private static int LineIndex(List<int> lineStarts, int offset)
+        {
+            int index = lineStarts.BinarySearch(offset);
+            return index >= 0 ? index : ~index - 1;
+        }
+
+        internal static TextPosition ToPosition(List<int> lineStarts, int offset)
+        {
+            int line = LineIndex(lineStarts, offset);
+            return new TextPosition(line, offset - lineStarts[line]);
+        }
+
         internal static int Translate(ITextSnapshot from, ITextSnapshot to, int offset, bool isEnd)
         {
             var chain = new Stack<TextChange>();
@@ -97,11 +112,7 @@ namespace ActiproSoftware.Text.Implementation
 
         public ITextSnapshotLine this[int index] => new TextSnapshotLine(this, lineStarts[index], index + 1 < lineStarts.Count ? lineStarts[index + 1] - 1 : Length);
 
-        public int IndexOf(int offset)
-        {
-            int index = lineStarts.BinarySearch(offset);
-            return index >= 0 ? index : ~index - 1;
-        }
+        public int IndexOf(int offset) => LineIndex(lineStarts, offset);
 
         public IEnumerator<ITextSnapshotLine> GetEnumerator()
         {
@@ -138,15 +149,16 @@ namespace ActiproSoftware.Text.Implementation
             }
         }
 
-        public int IndentAmount
+        public int IndentAmount =>
+            GetColumns(snapshot.GetSubstring(new TextRange(StartOffset, FirstNonWhitespaceCharacterOffset)), snapshot.Document?.TabSize ?? 4);
+
+        // The columns a text takes, a tab going on to the next tab stop (the caret's column too).
+        internal static int GetColumns(string text, int tabSize)
         {
-            get
-            {
-                int tabSize = snapshot.Document?.TabSize ?? 4, amount = 0;
-                for (int offset = StartOffset; offset < FirstNonWhitespaceCharacterOffset; offset++)
-                    amount = snapshot.Text[offset] == '\t' ? (amount / tabSize + 1) * tabSize : amount + 1;
-                return amount;
-            }
+            int column = 0;
+            foreach (char c in text)
+                column = c == '\t' ? column + tabSize - column % tabSize : column + 1;
+            return column;
         }
     }
 

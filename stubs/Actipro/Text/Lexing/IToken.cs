@@ -6,13 +6,9 @@ namespace ActiproSoftware.Text.Lexing
     public interface IToken
     {
         int Id { get; }
-        string Key { get; }
         int StartOffset { get; }
         int EndOffset { get; }
-        int Length { get; }
         TextRange TextRange { get; }
-        TextPosition StartPosition { get; }
-        TextPosition EndPosition { get; }
         TextPositionRange PositionRange { get; }
         IClassificationType ClassificationType { get; }
     }

@@ -38,14 +38,12 @@ namespace ActiproSoftware.Text.Parsing.Implementation
 
     internal sealed class ParseError : IParseError
     {
-        internal ParseError(ParseErrorLevel level, string description, TextPositionRange positionRange)
+        internal ParseError(string description, TextPositionRange positionRange)
         {
-            Level = level;
             Description = description;
             PositionRange = positionRange;
         }
 
-        public ParseErrorLevel Level { get; }
         public string Description { get; }
         public TextPositionRange PositionRange { get; }
 

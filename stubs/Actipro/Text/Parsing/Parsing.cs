@@ -7,7 +7,6 @@ namespace ActiproSoftware.Text.Parsing
 {
     public interface IAstNode
     {
-        int Id { get; }
         IList<IAstNode> Children { get; }
         int? StartOffset { get; }
         int? EndOffset { get; }
@@ -22,7 +21,6 @@ namespace ActiproSoftware.Text.Parsing
 
     public interface IParseError
     {
-        ParseErrorLevel Level { get; }
         string Description { get; }
         TextPositionRange PositionRange { get; }
     }

@@ -1,7 +1,6 @@
 // Stand-in for Actipro SyntaxEditor 17.2: ActiproSoftware.Text.Tagging tags, taggers and tagger providers.
 using System;
 using System.Collections.Generic;
-using ActiproSoftware.Text.Lexing;
 
 namespace ActiproSoftware.Text.Tagging
 {
@@ -16,18 +15,15 @@ namespace ActiproSoftware.Text.Tagging
 
     public interface ITokenTag : IClassificationTag
     {
-        IToken Token { get; }
     }
 
     public interface ITagger<T> where T : ITag
     {
-        event EventHandler<TagsChangedEventArgs> TagsChanged;
         IEnumerable<TagSnapshotRange<T>> GetTags(NormalizedTextSnapshotRangeCollection snapshotRanges, object parameter);
     }
 
     public interface ICodeDocumentTaggerProvider
     {
-        ITagger<T> GetTagger<T>(ICodeDocument document) where T : ITag;
     }
 
     public class TagSnapshotRange<T> where T : ITag
@@ -46,9 +42,6 @@ namespace ActiproSoftware.Text.Tagging
     {
         public TagsChangedEventArgs(TextSnapshotRange snapshotRange)
         {
-            SnapshotRange = snapshotRange;
         }
-
-        public TextSnapshotRange SnapshotRange { get; }
     }
 }

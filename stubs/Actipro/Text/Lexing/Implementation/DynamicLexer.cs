@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using ActiproSoftware.Text.Implementation;
 
 namespace ActiproSoftware.Text.Lexing.Implementation
 {
@@ -19,18 +20,9 @@ namespace ActiproSoftware.Text.Lexing.Implementation
         public IList<IToken> Tokenize(string text)
         {
             var tokens = new List<IToken>();
-            var lineStarts = new List<int> { 0 };
-            for (int i = 0; i < text.Length; i++)
-                if (text[i] == '\n')
-                    lineStarts.Add(i + 1);
-            TextPosition ToPosition(int offset)
-            {
-                int line = lineStarts.BinarySearch(offset);
-                line = line >= 0 ? line : ~line - 1;
-                return new TextPosition(line, offset - lineStarts[line]);
-            }
-            void Add(int id, string key, IClassificationType type, int start, int end) =>
-                tokens.Add(new LexerToken(id, key, type, new TextRange(start, end), new TextPositionRange(ToPosition(start), ToPosition(end))));
+            var lineStarts = TextSnapshot.GetLineStarts(text);
+            void Add(int id, IClassificationType type, int start, int end) => tokens.Add(new LexerToken(id, type, new TextRange(start, end),
+                new TextPositionRange(TextSnapshot.ToPosition(lineStarts, start), TextSnapshot.ToPosition(lineStarts, end))));
 
             var scopes = new Stack<(DynamicLexicalState State, DynamicLexicalScope Scope)>();
             var state = DefaultLexicalState;
@@ -69,38 +61,32 @@ namespace ActiproSoftware.Text.Lexing.Implementation
                     continue;
                 }
                 if (pendingStart >= 0)
-                    Add(current.DefaultTokenId, current.DefaultTokenKey, current.DefaultClassificationType, pendingStart, offset);
+                    Add(current.DefaultTokenId, current.DefaultClassificationType, pendingStart, offset);
                 pendingStart = -1;
-                Add(group.TokenId, group.Key, group.ClassificationType ?? tokenState.DefaultClassificationType, offset, offset + length);
+                Add(group.TokenId, group.ClassificationType ?? tokenState.DefaultClassificationType, offset, offset + length);
                 offset += length;
             }
             if (pendingStart >= 0)
-                Add(state.DefaultTokenId, state.DefaultTokenKey, state.DefaultClassificationType, pendingStart, offset);
+                Add(state.DefaultTokenId, state.DefaultClassificationType, pendingStart, offset);
             return tokens;
         }
 
         private sealed class LexerToken : IToken
         {
-            public LexerToken(int id, string key, IClassificationType classificationType, TextRange textRange, TextPositionRange positionRange)
+            public LexerToken(int id, IClassificationType classificationType, TextRange textRange, TextPositionRange positionRange)
             {
                 Id = id;
-                Key = key;
                 ClassificationType = classificationType;
                 TextRange = textRange;
                 PositionRange = positionRange;
             }
 
             public int Id { get; }
-            public string Key { get; }
             public IClassificationType ClassificationType { get; }
             public TextRange TextRange { get; }
             public TextPositionRange PositionRange { get; }
             public int StartOffset => TextRange.StartOffset;
             public int EndOffset => TextRange.EndOffset;
-            public int Length => TextRange.Length;
-            public TextPosition StartPosition => PositionRange.StartPosition;
-            public TextPosition EndPosition => PositionRange.EndPosition;
-            public override string ToString() => $"{Key}[{TextRange}]";
         }
     }
 

@@ -64,12 +64,10 @@ namespace ActiproSoftware.Text.Lexing.Implementation
         public DynamicLexicalPatternGroup(DynamicLexicalPatternType type, string key, IClassificationType classificationType)
         {
             Type = type;
-            Key = key;
             ClassificationType = classificationType;
         }
 
         public DynamicLexicalPatternType Type { get; }
-        public string Key { get; }
         public IClassificationType ClassificationType { get; }
         public int TokenId { get; set; }
         public CaseSensitivity CaseSensitivity { get; set; }

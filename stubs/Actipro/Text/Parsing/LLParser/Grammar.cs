@@ -25,10 +25,8 @@ namespace ActiproSoftware.Text.Parsing.LLParser
     {
         protected Grammar(string key)
         {
-            Key = key;
         }
 
-        public string Key { get; }
         public NonTerminal Root { get; protected set; }
 
         protected bool CanAlwaysMatch(IParserState state) => true;

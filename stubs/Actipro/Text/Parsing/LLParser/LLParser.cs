@@ -71,11 +71,11 @@ namespace ActiproSoftware.Text.Parsing.LLParser
         public void ReportError(ParseErrorLevel level, string description, IToken token)
         {
             if (!Errors.Any(e => e.Description == description && e.PositionRange.Equals(token.PositionRange)))
-                Errors.Add(new ParseError(level, description, token.PositionRange));
+                Errors.Add(new ParseError(description, token.PositionRange));
         }
 
         public void ReportNonTerminalExpectedError(NonTerminal nonTerminal, TextPositionRange positionRange) =>
-            Errors.Add(new ParseError(ParseErrorLevel.Error, Expected(nonTerminal.ErrorAlias ?? nonTerminal.Key), positionRange));
+            Errors.Add(new ParseError(Expected(nonTerminal.ErrorAlias ?? nonTerminal.Key), positionRange));
 
         // One syntax error a position: what fails after it at the same token follows from it. A term that
         // several tokens could start is named by the error alias of the nearest non-terminal being parsed.
@@ -83,7 +83,7 @@ namespace ActiproSoftware.Text.Parsing.LLParser
         {
             var token = TokenReader.LookAheadToken;
             if (expectedErrorOffsets.Add(token.StartOffset))
-                Errors.Add(new ParseError(ParseErrorLevel.Error, Expected(term.Describe()
+                Errors.Add(new ParseError(Expected(term.Describe()
                     ?? NonTerminals.LastOrDefault(n => n.ErrorAlias != null)?.ErrorAlias ?? NonTerminals.Last().Key), token.PositionRange));
         }
 
@@ -94,6 +94,8 @@ namespace ActiproSoftware.Text.Parsing.LLParser
         {
             term.Initialize?.Invoke(this);
             bool matched = term.Match(this, out node);
+            if (!matched)
+                node = null; // a term that errored leaves no node; recovery goes on in its place
             if (term.Label != null && node != null)
                 Scope.Matches.Add(new AstNodeMatch(term.Label, node));
             if (!matched)
@@ -217,18 +219,15 @@ namespace ActiproSoftware.Text.Parsing.LLParser.Implementation
             internal EndToken(ITextSnapshot snapshot)
             {
                 StartOffset = snapshot.Length;
-                StartPosition = snapshot.OffsetToPosition(StartOffset);
+                var position = snapshot.OffsetToPosition(StartOffset);
+                PositionRange = new TextPositionRange(position, position);
             }
 
             public int Id => -1;
-            public string Key => null;
             public int StartOffset { get; }
             public int EndOffset => StartOffset;
-            public int Length => 0;
             public TextRange TextRange => new TextRange(StartOffset);
-            public TextPosition StartPosition { get; }
-            public TextPosition EndPosition => StartPosition;
-            public TextPositionRange PositionRange => new TextPositionRange(StartPosition, StartPosition);
+            public TextPositionRange PositionRange { get; }
             public IClassificationType ClassificationType => null;
         }
     }

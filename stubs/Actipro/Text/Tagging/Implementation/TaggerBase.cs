@@ -10,20 +10,17 @@ namespace ActiproSoftware.Text.Tagging.Implementation
 {
     public abstract class TaggerBase<T> : ITagger<T> where T : ITag
     {
-        private readonly ICodeDocument document;
-
         protected TaggerBase(string key, IEnumerable<Ordering> orderings, ICodeDocument document)
         {
-            this.document = document ?? throw new ArgumentNullException(nameof(document));
+            if (document == null)
+                throw new ArgumentNullException(nameof(document));
         }
-
-        public ITextSnapshot CurrentSnapshot => document.CurrentSnapshot;
-
-        public event EventHandler<TagsChangedEventArgs> TagsChanged;
 
         public abstract IEnumerable<TagSnapshotRange<T>> GetTags(NormalizedTextSnapshotRangeCollection snapshotRanges, object parameter);
 
-        protected virtual void OnTagsChanged(TagsChangedEventArgs e) => TagsChanged?.Invoke(this, e);
+        protected virtual void OnTagsChanged(TagsChangedEventArgs e)
+        {
+        }
 
         protected virtual void OnClosed()
         {
@@ -50,15 +47,11 @@ namespace ActiproSoftware.Text.Tagging.Implementation
         IEnumerable<TagSnapshotRange<IClassificationTag>> ITagger<IClassificationTag>.GetTags(NormalizedTextSnapshotRangeCollection snapshotRanges, object parameter) =>
             GetTags(snapshotRanges, parameter).Select(t => new TagSnapshotRange<IClassificationTag>(t.SnapshotRange, t.Tag));
 
-        private sealed class TokenTag : ITokenTag
+        private sealed class TokenTag : ClassificationTag, ITokenTag
         {
-            public TokenTag(IToken token)
+            public TokenTag(IToken token) : base(token.ClassificationType)
             {
-                Token = token;
             }
-
-            public IToken Token { get; }
-            public IClassificationType ClassificationType => Token.ClassificationType;
         }
     }
 

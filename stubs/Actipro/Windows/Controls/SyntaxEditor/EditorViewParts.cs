@@ -1,6 +1,7 @@
 // Stand-in for Actipro SyntaxEditor 17.2: the selection, caret and scroller of an editor view.
 using System;
 using ActiproSoftware.Text;
+using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.Implementation;
 
 namespace ActiproSoftware.Windows.Controls.SyntaxEditor
@@ -56,11 +57,9 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor
             get
             {
                 ITextSnapshot snapshot = view.CurrentSnapshot;
-                int offset = view.Selection.CaretOffset, tabSize = view.SyntaxEditor.Document.TabSize, column = 0;
+                int offset = view.Selection.CaretOffset;
                 int lineStart = snapshot.Lines[snapshot.Lines.IndexOf(offset)].StartOffset;
-                foreach (char c in snapshot.GetSubstring(new TextRange(lineStart, offset)))
-                    column = c == '\t' ? column + tabSize - column % tabSize : column + 1;
-                return column + 1;
+                return TextSnapshotLine.GetColumns(snapshot.GetSubstring(new TextRange(lineStart, offset)), view.SyntaxEditor.Document.TabSize) + 1;
             }
         }
     }

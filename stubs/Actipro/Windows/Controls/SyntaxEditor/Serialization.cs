@@ -1,7 +1,6 @@
 // Stand-in for Actipro SyntaxEditor 17.2: code snippet folders and the snippet and language definition serializers (they read no files).
 using System.Collections.Generic;
 using System.IO;
-using ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt;
 
 namespace ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt
 {

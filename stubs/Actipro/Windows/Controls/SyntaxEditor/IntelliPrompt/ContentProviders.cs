@@ -10,7 +10,6 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt
 
     public interface IParameterizedContentProvider : IContentProvider
     {
-        int? ParameterIndex { get; set; }
     }
 }
 

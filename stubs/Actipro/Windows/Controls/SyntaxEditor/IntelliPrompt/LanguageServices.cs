@@ -1,6 +1,5 @@
 // Stand-in for Actipro SyntaxEditor 17.2: the language services SyntaxLanguageDefinition registers (structure matching, delimiters, line commenting, indent, taggers, navigable symbols) and the ISyntaxLanguage Register* extension methods.
 using System;
-using System.Collections.Generic;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Analysis.Implementation;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
@@ -9,8 +8,6 @@ namespace ActiproSoftware.Text
 {
     public interface IIndentProvider
     {
-        IndentMode Mode { get; }
-        int GetIndentAmount(TextSnapshotOffset snapshotOffset, int defaultAmount);
     }
 
     public enum IndentMode
@@ -77,7 +74,6 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt
 {
     public interface INavigableSymbolProvider
     {
-        IEnumerable<NavigableSymbol> GetSymbols(TextSnapshotOffset snapshotOffset);
     }
 
     public static class SyntaxLanguageServiceExtensions

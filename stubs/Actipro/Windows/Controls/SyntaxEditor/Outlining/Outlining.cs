@@ -6,7 +6,6 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.Outlining
 {
     public interface IOutliner
     {
-        IOutliningSource GetOutliningSource(ITextSnapshot snapshot);
     }
 
     public interface IOutliningSource
