@@ -34,6 +34,16 @@ public class LanguageServiceTests
     private static TextSnapshotOffset At(ITextSnapshot snapshot, string text, int delta = 0) =>
         new TextSnapshotOffset(snapshot, snapshot.Text.IndexOf(text) + delta);
 
+    // Unlicensed (the licence server refuses), the language has none of its services, only the watermark.
+    [Fact]
+    public void UnlicensedLanguageGetsOnlyTheWatermark()
+    {
+        var language = new SyntaxLanguageDefinition();
+        Assert.Null(language.GetService<ILexer>());
+        Assert.Null(language.GetService<ParameterInfoProvider>());
+        Assert.NotNull(language.GetService<ActiproSoftware.Windows.Controls.SyntaxEditor.Adornments.Implementation.AdornmentManagerProvider<WatermarkAdornmentManager>>());
+    }
+
     [Fact]
     public void FormatterIndentsBlocksAndSubroutines()
     {
