@@ -55,9 +55,11 @@ namespace ActiproSoftware.Text.Implementation
 
         public ITextChange CreateTextChange(ITextChangeType type, TextChangeOptions options) => new TextChange(this, type, options);
 
-        internal IList<IToken> GetTokens()
+        internal IList<IToken> GetTokens() => GetTokens((Document as ICodeDocument)?.Language?.GetService<ILexer>());
+
+        // The tokens of this text by a lexer, lexed once for the readers, the taggers and the parser.
+        internal IList<IToken> GetTokens(ILexer lexer)
         {
-            var lexer = (Document as ICodeDocument)?.Language?.GetService<ILexer>();
             if (tokens == null || lexer != tokensLexer)
             {
                 tokensLexer = lexer;

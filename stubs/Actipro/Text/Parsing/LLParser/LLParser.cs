@@ -184,7 +184,7 @@ namespace ActiproSoftware.Text.Parsing.LLParser.Implementation
         public TokenReader(ITextBufferReader reader, ILexer lexer)
         {
             snapshot = reader.Snapshot;
-            tokens = lexer.Tokenize(snapshot.Text).Where(t => !IsWhitespaceOrComment(t)).ToList();
+            tokens = ((Text.Implementation.TextSnapshot)snapshot).GetTokens(lexer).Where(t => !IsWhitespaceOrComment(t)).ToList();
             tokens.Add(new EndToken(snapshot));
         }
 
