@@ -10,7 +10,7 @@ internal sealed class ExampleTextProvider : IExampleTextProvider
         return "PROGRAM Example; /* fixed-time control with a detector call */\n"
             + "VAP_FREQUENCY 1;\n"
             + "CONST Cycle = 60, MinGreen = 10;\n"
-            + "ARRAY Green[2] = [20, 30];\n"
+            + "ARRAY Splits[2] = [20, 30];\n"
             + "SUBROUTINE Switch;\n"
             + "    Sg_red(1);\n"
             + "    Sg_green(2)\n"
@@ -18,7 +18,7 @@ internal sealed class ExampleTextProvider : IExampleTextProvider
             + "IF Occupancy(1) = 1 THEN\n"
             + "    GOSUB Switch\n"
             + "ELSE\n"
-            + "    x := Green[1] + MinGreen\n"
+            + "    x := Splits[1] + MinGreen\n"
             + "END\n"
             + "PROG_ENDE: .\n";
     }

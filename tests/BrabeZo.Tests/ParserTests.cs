@@ -68,6 +68,7 @@ public class ParserTests
             string.Join(" / ", unit.Subs.Select(s => s.Name + ": " + Show(s.Stats))));
         Assert.Equal("Loop: a := ((x Subtraction y) Subtraction z); b := (x Addition (y Multiplication z)); IF (Tab[1] Equality 1) THEN GOSUB Check; GOTO Loop END",
             Show(unit.Statements));
+        Assert.Equal("", Errors(Parse(new ExampleTextProvider().GetExampleText())));
     }
 
     [Theory]

@@ -675,6 +675,7 @@ namespace BrabeZo {
                 if( LLData != null && LLData.Ast != null ) {
                     this.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new Action(
                                                                                                    delegate {
+                                                                                                       outlineText.Text = LLData.Ast.ToTreeString(0);
                                                                                                    }
                                                                                                ));
                     return;

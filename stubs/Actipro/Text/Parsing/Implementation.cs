@@ -24,6 +24,15 @@ namespace ActiproSoftware.Text.Parsing.Implementation
         {
             yield break;
         }
+
+        // The node's type name, then each child one level deeper.
+        public string ToTreeString(int indentLevel)
+        {
+            var text = new string(' ', indentLevel * 2) + GetType().Name + "\n";
+            foreach (var child in Children)
+                text += child.ToTreeString(indentLevel + 1);
+            return text;
+        }
     }
 
     public sealed class ParseRequest

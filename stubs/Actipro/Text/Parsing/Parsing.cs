@@ -10,6 +10,7 @@ namespace ActiproSoftware.Text.Parsing
         IList<IAstNode> Children { get; }
         int? StartOffset { get; }
         int? EndOffset { get; }
+        string ToTreeString(int indentLevel);
     }
 
     public interface IParseData { }
