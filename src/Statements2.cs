@@ -57,8 +57,8 @@ namespace BrabeZo
         /// </summary>
         /// <returns>An enumerator that iterates through the child nodes.</returns>
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
-            foreach (global::ActiproSoftware.Text.Parsing.IAstNode __child in base.GetChildrenEnumerator())
-                yield return __child;
+            for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
+                yield return __children.Current;
             if (this.sn != null) {
                 foreach(ActiproSoftware.Text.Parsing.IAstNode __childItem in this.sn)
                     if (__childItem != null)

@@ -43,12 +43,6 @@ namespace ActiproSoftware.Text.Parsing
     {
         public static void RegisterParser(this ISyntaxLanguage language, IParser parser) => language.RegisterService(parser);
     }
-
-    // Lets generated AST code write `foreach (var child in base.GetChildrenEnumerator())`.
-    public static class AstNodeEnumeratorExtensions
-    {
-        public static IEnumerator<T> GetEnumerator<T>(this IEnumerator<T> enumerator) => enumerator;
-    }
 }
 
 namespace ActiproSoftware.Text
