@@ -477,7 +477,23 @@ public sealed class BrabeZoGrammar : Grammar
 
     private void OnProgramInitialize(IParserState state)
     {
-        state.CustomData = new WordLists();
+        var wordLists = new WordLists();
+        state.CustomData = wordLists;
+
+        // A GOTO or GOSUB may name a label or subroutine declared further down, so collect the declared names first,
+        // skipping whitespace and comments as the parser does
+        ITextSnapshotReader reader = state.Snapshot.GetReader(0);
+        IToken previous = null;
+        for (IToken token = reader.ReadToken(); token != null; token = reader.ReadToken())
+        {
+            if (token.Id == 1 || token.Id >= 46)
+                continue;
+            if (previous != null && previous.Id == 30 && token.Id == 41)
+                wordLists.GetSecondaryList().Add(state.Snapshot.GetSubstring(previous.TextRange).ToLower());
+            else if (previous != null && previous.Id == 10 && token.Id == 30)
+                wordLists.GetPrimaryList().Add(state.Snapshot.GetSubstring(token.TextRange).ToLower());
+            previous = token;
+        }
     }
 
     private void OnCompilationUnitComplete(IParserState state)

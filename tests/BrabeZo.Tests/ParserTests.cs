@@ -74,6 +74,8 @@ public class ParserTests
     [Theory]
     [InlineData("GOTO Nowhere.", "1:5 Label 'Nowhere' is not defined.")]
     [InlineData("GOSUB Nothing.", "1:6 Subroutine 'Nothing' is not defined.")]
+    [InlineData("GOTO Later; x := 1;\nLater: y := 2.", "")]
+    [InlineData("SUBROUTINE a;\n  GOSUB b.\nSUBROUTINE b;\n  x := 1.\nGOSUB a.", "")]
     [InlineData("x := 2147483640.", "1:5 2147483640 is out of range: an integer literal must lie between -2147483639 and 2147483639.")]
     [InlineData("x := 1; Interstage(1).", "1:8 Interstage with 2 argument(s) expected")]
     [InlineData("x := Headway(1, 2).", "1:5 Headway with 1 argument(s) expected")]
