@@ -111,6 +111,7 @@ public class LanguageServiceTests
             Assert.Equal(name, call.GetRange().Value.TextRange);
         });
         Assert.Equal(new int?[] { 1, 0, null }, calls.Select(c => c.GetSequenceNumber()));
+        Assert.Single(new HashSet<CallSite>(calls));
 
         Assert.Null(provider.jq(At(snapshot, ");", 1), true));
         Assert.Null(provider.jq(At(snapshot, "x"), true));

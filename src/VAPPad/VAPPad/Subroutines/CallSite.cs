@@ -56,7 +56,7 @@ internal sealed class CallSite
     }
 
     public override int GetHashCode() {
-        return GetAnchor().GetHashCode();
+        return GetRange().GetHashCode() ^ GetMode().GetHashCode();
     }
 
     public TextSnapshotRange? GetRange() {
