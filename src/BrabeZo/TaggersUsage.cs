@@ -24,9 +24,10 @@ public sealed class KeyGestureConverter : TypeConverter
         var parts = (value as String).Split(',');
 
         var modifierParts = parts[0].Split('+');
-        var modifiers = (ModifierKeys)modifierKeysConverter.ConvertFrom(modifierParts[0]);
+        var keyPart = modifierParts.Length - 1;
+        var modifiers = (ModifierKeys)modifierKeysConverter.ConvertFrom(string.Join("+", modifierParts, 0, keyPart));
         var keys = new List<Key>();
-        keys.Add((Key)keyConverter.ConvertFrom(modifierParts[1]));
+        keys.Add((Key)keyConverter.ConvertFrom(modifierParts[keyPart]));
 
         for (int i = 1; i < parts.Length; i++)
         {

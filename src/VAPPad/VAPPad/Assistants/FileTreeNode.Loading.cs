@@ -30,9 +30,7 @@ public sealed partial class FileTreeNode {
                 Children.Add(new FileTreeNode() { Name = Path == null ? folder : System.IO.Path.GetFileName(folder), Path = folder });
             }
             foreach (string file in files) {
-                var node = new FileTreeNode() { Name = System.IO.Path.GetFileName(file), Path = file, IsFile = true };
-                node.initializeImage();
-                Children.Add(node);
+                Children.Add(new FileTreeNode() { Name = System.IO.Path.GetFileName(file), Path = file, IsFile = true });
             }
         }));
     }

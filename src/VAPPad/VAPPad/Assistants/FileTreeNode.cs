@@ -32,7 +32,7 @@ public sealed partial class FileTreeNode : BrabeZo.GridsCommon.ThreeStateCheckab
     }
     public bool IsFile {
         get { return _mIsFile; }
-        set {_mIsFile = value;}
+        set {_mIsFile = value; initializeImage();}
     }
     #endregion
 }
