@@ -44,10 +44,6 @@ namespace BrabeZo {
         public MainWindow( ) {
             InitializeComponent( );
 
-            if( Settings.Default.CheckUpdateStartUp ) {
-                ( new Thread( ( ) => CheckUpdates( ) ) ).Start(  );
-            }
-
             try {
                 Rect rect = Settings.Default.MainRestoreBounds;
                 this.WindowState = WindowState.Normal;
@@ -64,6 +60,10 @@ namespace BrabeZo {
             OpenDocumentWindow(@"*.ps", null, null);
             Settings.Default.Title = "BrabeZo";
             Title = Settings.Default.Title + @" v" + AppInfo.AppVersion.ToString(2);
+
+            if( Settings.Default.CheckUpdateStartUp ) {
+                ( new Thread( ( ) => CheckUpdates( ) ) ).Start(  );
+            }
 
             this.CommandBindings.Add(new CommandBinding(ApplicationCommands.New, this.NewButtonClickCommand));
             this.CommandBindings.Add(new CommandBinding(ApplicationCommands.Open, this.OpenButtonClickCommand));
@@ -205,8 +205,9 @@ namespace BrabeZo {
                         strContent = System.IO.File.ReadAllText(fileName);
                     }
                 }
-                catch {
-                    strContent = String.Empty;
+                catch (Exception ex) {
+                    MessageBox.Show(ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    return;
                 }
             }
             else {
@@ -433,8 +434,9 @@ namespace BrabeZo {
 				((ITextDocument) document).IsModified = false;
 				return true;
 			}
-			catch(Exception) {
+			catch(Exception ex) {
 				// Error
+				MessageBox.Show(ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
 				return false;
 			}
         }
@@ -478,8 +480,9 @@ namespace BrabeZo {
 					return false;
 				}
 			}
-			catch(Exception) {
+			catch(Exception ex) {
 				// Error
+				MessageBox.Show(ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
 				return false;
 			}
 		}
