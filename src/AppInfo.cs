@@ -15,8 +15,8 @@ using System.Text.RegularExpressions;
 /// </summary>
 public static class AppInfo
 {
-    public static readonly Dictionary<string, SnippetInfo> fi = new Dictionary<string, SnippetInfo>();
-    public static readonly List<Tuple<string, string>> fl = new List<Tuple<string, string>>();
+    public static readonly Dictionary<string, SnippetInfo> Functions = new Dictionary<string, SnippetInfo>();
+    public static readonly List<Tuple<string, string>> Keywords = new List<Tuple<string, string>>();
     private static readonly Dictionary<string, DateTime> lastEvents = new Dictionary<string, DateTime>();
 
     static AppInfo()
@@ -31,17 +31,17 @@ public static class AppInfo
                 if (fields[0] == "F" && fields.Length >= 5)
                 {
                     var parameters = fields[3].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).ToList();
-                    fi[uw(fields[1])] = new SnippetInfo(fields[1], fields[2], fields[4], parameters);
+                    Functions[FunctionKey(fields[1])] = new SnippetInfo(fields[1], fields[2], fields[4], parameters);
                 }
                 else if (fields[0] == "K" && fields.Length >= 3)
                 {
-                    fl.Add(Tuple.Create(fields[1], fields[2]));
+                    Keywords.Add(Tuple.Create(fields[1], fields[2]));
                 }
             }
         }
     }
 
-    public static string uw(string name)
+    public static string FunctionKey(string name)
     {
         return name.ToLowerInvariant();
     }

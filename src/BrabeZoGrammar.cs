@@ -12,135 +12,135 @@ public sealed class BrabeZoGrammar : Grammar
 {
     private NonTerminal statement;
 
-    public BrabeZoGrammar() : base(LocalizedStrings.kc(-1870994509))
+    public BrabeZoGrammar() : base(LocalizedStrings.GetString(-1870994509))
     {
         // Terminals
-        var plus = new Terminal(34, LocalizedStrings.kc(-1870992866)) { ErrorAlias = LocalizedStrings.kc(-1870992883) };
-        var assignmentOperator = new Terminal(31, LocalizedStrings.kc(-1870992889)) { ErrorAlias = LocalizedStrings.kc(-1870992848) };
-        var closeParen = new Terminal(3, LocalizedStrings.kc(-1870992853)) { ErrorAlias = LocalizedStrings.kc(-1870992814) };
-        var closeBracket = new Terminal(5, LocalizedStrings.kc(-1870992828)) { ErrorAlias = LocalizedStrings.kc(-1870992777) };
-        var colon = new Terminal(41, LocalizedStrings.kc(-1870992791)) { ErrorAlias = LocalizedStrings.kc(-1870992739) };
-        var comma = new Terminal(42, LocalizedStrings.kc(-1870992745)) { ErrorAlias = LocalizedStrings.kc(-1870992757) };
-        var notOperator = new Terminal(17, LocalizedStrings.kc(-1870992707)) { ErrorAlias = LocalizedStrings.kc(-1870992713) };
-        var andOperator = new Terminal(18, LocalizedStrings.kc(-1870992725)) { ErrorAlias = LocalizedStrings.kc(-1870992675) };
-        var orOperator = new Terminal(19, LocalizedStrings.kc(-1870992687)) { ErrorAlias = LocalizedStrings.kc(-1870992694) };
-        var divide = new Terminal(37, LocalizedStrings.kc(-1870992643)) { ErrorAlias = LocalizedStrings.kc(-1870992660) };
-        var integerDivide = new Terminal(39, LocalizedStrings.kc(-1870992666)) { ErrorAlias = LocalizedStrings.kc(-1870992628) };
-        var modulo = new Terminal(38, LocalizedStrings.kc(-1870992635)) { ErrorAlias = LocalizedStrings.kc(-1870992582) };
-        var endKeyword = new Terminal(40, LocalizedStrings.kc(-1870994617)) { ErrorAlias = LocalizedStrings.kc(-1870992596) };
-        var equality = new Terminal(32, LocalizedStrings.kc(-1870992602)) { ErrorAlias = LocalizedStrings.kc(-1870992555) };
-        var identifier = new Terminal(30, LocalizedStrings.kc(-1870994584));
-        var inequality = new Terminal(33, LocalizedStrings.kc(-1870992561)) { ErrorAlias = LocalizedStrings.kc(-1870992520) };
-        var multiply = new Terminal(36, LocalizedStrings.kc(-1870992525)) { ErrorAlias = LocalizedStrings.kc(-1870992488) };
-        var integerNumber = new Terminal(45, LocalizedStrings.kc(-1870992494));
-        var realNumber = new Terminal(44, LocalizedStrings.kc(-1870992508));
-        var openBracket = new Terminal(4, LocalizedStrings.kc(-1870992455)) { ErrorAlias = LocalizedStrings.kc(-1870992469) };
-        var openParen = new Terminal(2, LocalizedStrings.kc(-1870992419)) { ErrorAlias = LocalizedStrings.kc(-1870992437) };
-        var lineEnd = new Terminal(43, LocalizedStrings.kc(-1870992387)) { ErrorAlias = LocalizedStrings.kc(-1870992403) };
-        var minus = new Terminal(35, LocalizedStrings.kc(-1870992409)) { ErrorAlias = LocalizedStrings.kc(-1870993391) };
-        var programKeyword = new Terminal(6, LocalizedStrings.kc(-1870994523)) { ErrorAlias = LocalizedStrings.kc(-1870993397) };
-        var vapFreqKeyword = new Terminal(7, LocalizedStrings.kc(-1870993349)) { ErrorAlias = LocalizedStrings.kc(-1870993369) };
-        var constKeyword = new Terminal(8, LocalizedStrings.kc(-1870995439)) { ErrorAlias = LocalizedStrings.kc(-1870993331) };
-        var arrayKeyword = new Terminal(9, LocalizedStrings.kc(-1870995407)) { ErrorAlias = LocalizedStrings.kc(-1870993341) };
-        var subKeyword = new Terminal(10, LocalizedStrings.kc(-1870995375)) { ErrorAlias = LocalizedStrings.kc(-1870993295) };
-        var gosubKeyword = new Terminal(15, LocalizedStrings.kc(-1870993252)) { ErrorAlias = LocalizedStrings.kc(-1870993264) };
-        var gotoKeyword = new Terminal(16, LocalizedStrings.kc(-1870993274)) { ErrorAlias = LocalizedStrings.kc(-1870993223) };
-        var waitKeyword = new Terminal(24, LocalizedStrings.kc(-1870993234)) { ErrorAlias = LocalizedStrings.kc(-1870993188) };
-        var waitSeparator = new Terminal(25, LocalizedStrings.kc(-1870993204)) { ErrorAlias = LocalizedStrings.kc(-1870993216) };
-        var ifKeyword = new Terminal(11, LocalizedStrings.kc(-1870993162)) { ErrorAlias = LocalizedStrings.kc(-1870993169) };
-        var elseKeyword = new Terminal(13, LocalizedStrings.kc(-1870993182)) { ErrorAlias = LocalizedStrings.kc(-1870993131) };
-        var thenKeyword = new Terminal(12, LocalizedStrings.kc(-1870993142)) { ErrorAlias = LocalizedStrings.kc(-1870993091) };
-        var endIfKeyword = new Terminal(14, LocalizedStrings.kc(-1870993102)) { ErrorAlias = LocalizedStrings.kc(-1870993116) };
-        var traceKeyword = new Terminal(20, LocalizedStrings.kc(-1870993064)) { ErrorAlias = LocalizedStrings.kc(-1870993076) };
-        var exitKeyword = new Terminal(21, LocalizedStrings.kc(-1870993086)) { ErrorAlias = LocalizedStrings.kc(-1870993040) };
-        var traceLiteral = new Terminal(22, LocalizedStrings.kc(-1870993056)) { ErrorAlias = LocalizedStrings.kc(-1870993006) };
-        var traceVariableKeyword = new Terminal(23, LocalizedStrings.kc(-1870992985)) { ErrorAlias = LocalizedStrings.kc(-1870992941) };
-        var functionValueName = new Terminal(28, LocalizedStrings.kc(-1870992911)) { ErrorAlias = LocalizedStrings.kc(-1870991852) };
-        var setFunctionName = new Terminal(26, LocalizedStrings.kc(-1870991813)) { ErrorAlias = LocalizedStrings.kc(-1870991779) };
-        var functionName = new Terminal(27, LocalizedStrings.kc(-1870991805)) { ErrorAlias = LocalizedStrings.kc(-1870991771) };
-        var signalName = new Terminal(29, LocalizedStrings.kc(-1870991733)) { ErrorAlias = LocalizedStrings.kc(-1870991689) };
+        var plus = new Terminal(VAPTokenId.Addition, LocalizedStrings.GetString(-1870992866)) { ErrorAlias = LocalizedStrings.GetString(-1870992883) };
+        var assignmentOperator = new Terminal(VAPTokenId.Assignment, LocalizedStrings.GetString(-1870992889)) { ErrorAlias = LocalizedStrings.GetString(-1870992848) };
+        var closeParen = new Terminal(VAPTokenId.CloseParenthesis, LocalizedStrings.GetString(-1870992853)) { ErrorAlias = LocalizedStrings.GetString(-1870992814) };
+        var closeBracket = new Terminal(VAPTokenId.CloseBracket, LocalizedStrings.GetString(-1870992828)) { ErrorAlias = LocalizedStrings.GetString(-1870992777) };
+        var colon = new Terminal(VAPTokenId.Colon, LocalizedStrings.GetString(-1870992791)) { ErrorAlias = LocalizedStrings.GetString(-1870992739) };
+        var comma = new Terminal(VAPTokenId.Comma, LocalizedStrings.GetString(-1870992745)) { ErrorAlias = LocalizedStrings.GetString(-1870992757) };
+        var notOperator = new Terminal(VAPTokenId.NOT, LocalizedStrings.GetString(-1870992707)) { ErrorAlias = LocalizedStrings.GetString(-1870992713) };
+        var andOperator = new Terminal(VAPTokenId.AND, LocalizedStrings.GetString(-1870992725)) { ErrorAlias = LocalizedStrings.GetString(-1870992675) };
+        var orOperator = new Terminal(VAPTokenId.OR, LocalizedStrings.GetString(-1870992687)) { ErrorAlias = LocalizedStrings.GetString(-1870992694) };
+        var divide = new Terminal(VAPTokenId.Division, LocalizedStrings.GetString(-1870992643)) { ErrorAlias = LocalizedStrings.GetString(-1870992660) };
+        var integerDivide = new Terminal(VAPTokenId.IntegerDivision, LocalizedStrings.GetString(-1870992666)) { ErrorAlias = LocalizedStrings.GetString(-1870992628) };
+        var modulo = new Terminal(VAPTokenId.Modulus, LocalizedStrings.GetString(-1870992635)) { ErrorAlias = LocalizedStrings.GetString(-1870992582) };
+        var endDot = new Terminal(VAPTokenId.Dot, LocalizedStrings.GetString(-1870994617)) { ErrorAlias = LocalizedStrings.GetString(-1870992596) };
+        var equality = new Terminal(VAPTokenId.Equality, LocalizedStrings.GetString(-1870992602)) { ErrorAlias = LocalizedStrings.GetString(-1870992555) };
+        var identifier = new Terminal(VAPTokenId.Identifier, LocalizedStrings.GetString(-1870994584));
+        var inequality = new Terminal(VAPTokenId.Inequality, LocalizedStrings.GetString(-1870992561)) { ErrorAlias = LocalizedStrings.GetString(-1870992520) };
+        var multiply = new Terminal(VAPTokenId.Multiplication, LocalizedStrings.GetString(-1870992525)) { ErrorAlias = LocalizedStrings.GetString(-1870992488) };
+        var integerNumber = new Terminal(VAPTokenId.Int, LocalizedStrings.GetString(-1870992494));
+        var realNumber = new Terminal(VAPTokenId.Double, LocalizedStrings.GetString(-1870992508));
+        var openBracket = new Terminal(VAPTokenId.OpenBracket, LocalizedStrings.GetString(-1870992455)) { ErrorAlias = LocalizedStrings.GetString(-1870992469) };
+        var openParen = new Terminal(VAPTokenId.OpenParenthesis, LocalizedStrings.GetString(-1870992419)) { ErrorAlias = LocalizedStrings.GetString(-1870992437) };
+        var lineEnd = new Terminal(VAPTokenId.SemiColon, LocalizedStrings.GetString(-1870992387)) { ErrorAlias = LocalizedStrings.GetString(-1870992403) };
+        var minus = new Terminal(VAPTokenId.Subtraction, LocalizedStrings.GetString(-1870992409)) { ErrorAlias = LocalizedStrings.GetString(-1870993391) };
+        var programKeyword = new Terminal(VAPTokenId.PROGRAM, LocalizedStrings.GetString(-1870994523)) { ErrorAlias = LocalizedStrings.GetString(-1870993397) };
+        var vapFreqKeyword = new Terminal(VAPTokenId.VAP_Frequency, LocalizedStrings.GetString(-1870993349)) { ErrorAlias = LocalizedStrings.GetString(-1870993369) };
+        var constKeyword = new Terminal(VAPTokenId.CONST, LocalizedStrings.GetString(-1870995439)) { ErrorAlias = LocalizedStrings.GetString(-1870993331) };
+        var arrayKeyword = new Terminal(VAPTokenId.ARRAY, LocalizedStrings.GetString(-1870995407)) { ErrorAlias = LocalizedStrings.GetString(-1870993341) };
+        var subKeyword = new Terminal(VAPTokenId.SUBROUTINE, LocalizedStrings.GetString(-1870995375)) { ErrorAlias = LocalizedStrings.GetString(-1870993295) };
+        var gosubKeyword = new Terminal(VAPTokenId.GOSUB, LocalizedStrings.GetString(-1870993252)) { ErrorAlias = LocalizedStrings.GetString(-1870993264) };
+        var gotoKeyword = new Terminal(VAPTokenId.GOTO, LocalizedStrings.GetString(-1870993274)) { ErrorAlias = LocalizedStrings.GetString(-1870993223) };
+        var waitKeyword = new Terminal(VAPTokenId.WAIT_AT, LocalizedStrings.GetString(-1870993234)) { ErrorAlias = LocalizedStrings.GetString(-1870993188) };
+        var waitSeparator = new Terminal(VAPTokenId.UNTIL, LocalizedStrings.GetString(-1870993204)) { ErrorAlias = LocalizedStrings.GetString(-1870993216) };
+        var ifKeyword = new Terminal(VAPTokenId.IF, LocalizedStrings.GetString(-1870993162)) { ErrorAlias = LocalizedStrings.GetString(-1870993169) };
+        var elseKeyword = new Terminal(VAPTokenId.ELSE, LocalizedStrings.GetString(-1870993182)) { ErrorAlias = LocalizedStrings.GetString(-1870993131) };
+        var thenKeyword = new Terminal(VAPTokenId.THEN, LocalizedStrings.GetString(-1870993142)) { ErrorAlias = LocalizedStrings.GetString(-1870993091) };
+        var endIfKeyword = new Terminal(VAPTokenId.END, LocalizedStrings.GetString(-1870993102)) { ErrorAlias = LocalizedStrings.GetString(-1870993116) };
+        var traceKeyword = new Terminal(VAPTokenId.TRACE, LocalizedStrings.GetString(-1870993064)) { ErrorAlias = LocalizedStrings.GetString(-1870993076) };
+        var exitKeyword = new Terminal(VAPTokenId.NOTRACE, LocalizedStrings.GetString(-1870993086)) { ErrorAlias = LocalizedStrings.GetString(-1870993040) };
+        var traceLiteral = new Terminal(VAPTokenId.TRACEOption, LocalizedStrings.GetString(-1870993056)) { ErrorAlias = LocalizedStrings.GetString(-1870993006) };
+        var traceVariableKeyword = new Terminal(VAPTokenId.TRACEVariable, LocalizedStrings.GetString(-1870992985)) { ErrorAlias = LocalizedStrings.GetString(-1870992941) };
+        var functionValueName = new Terminal(VAPTokenId.FUNCTIONValue, LocalizedStrings.GetString(-1870992911)) { ErrorAlias = LocalizedStrings.GetString(-1870991852) };
+        var setFunctionName = new Terminal(VAPTokenId.StatementFUNCTION, LocalizedStrings.GetString(-1870991813)) { ErrorAlias = LocalizedStrings.GetString(-1870991779) };
+        var functionName = new Terminal(VAPTokenId.ExpressionFUNCTION, LocalizedStrings.GetString(-1870991805)) { ErrorAlias = LocalizedStrings.GetString(-1870991771) };
+        var signalName = new Terminal(VAPTokenId.SignalDisplay, LocalizedStrings.GetString(-1870991733)) { ErrorAlias = LocalizedStrings.GetString(-1870991689) };
 
         // Non-terminals
-        Root = new NonTerminal(LocalizedStrings.kc(-1870991651));
-        var programHeader = new NonTerminal(LocalizedStrings.kc(-1870991669));
-        var vapFreq = new NonTerminal(LocalizedStrings.kc(-1870991623));
-        var constSection = new NonTerminal(LocalizedStrings.kc(-1870991648));
-        var constDefinition = new NonTerminal(LocalizedStrings.kc(-1870991596));
-        var arraySection = new NonTerminal(LocalizedStrings.kc(-1870991605));
-        var arrayDefinition = new NonTerminal(LocalizedStrings.kc(-1870991553));
-        var arrayInitializer = new NonTerminal(LocalizedStrings.kc(-1870991570));
-        var subroutine = new NonTerminal(LocalizedStrings.kc(-1870991536));
-        statement = new NonTerminal(LocalizedStrings.kc(-1870991551)) { ErrorAlias = LocalizedStrings.kc(-1870991551) };
-        var statements = new NonTerminal(LocalizedStrings.kc(-1870991503));
-        var block = new NonTerminal(LocalizedStrings.kc(-1870991518));
-        var separatedStatement = new NonTerminal(LocalizedStrings.kc(-1870991476));
-        var assignmentStatement = new NonTerminal(LocalizedStrings.kc(-1870991430));
-        var gosubStatement = new NonTerminal(LocalizedStrings.kc(-1870991456));
-        var labelStatement = new NonTerminal(LocalizedStrings.kc(-1870991411));
-        var gotoStatement = new NonTerminal(LocalizedStrings.kc(-1870991366));
-        var waitStatement = new NonTerminal(LocalizedStrings.kc(-1870991386));
-        var ifStatement = new NonTerminal(LocalizedStrings.kc(-1870992366));
-        var setFunctionStatement = new NonTerminal(LocalizedStrings.kc(-1870992324));
-        var traceStatement = new NonTerminal(LocalizedStrings.kc(-1870992345));
-        var exitStatement = new NonTerminal(LocalizedStrings.kc(-1870992308));
-        var traceOption = new NonTerminal(LocalizedStrings.kc(-1870992261));
-        var traceOptionLiteral = new NonTerminal(LocalizedStrings.kc(-1870992283));
-        var traceOptionVariable = new NonTerminal(LocalizedStrings.kc(-1870992242));
-        var expression = new NonTerminal(LocalizedStrings.kc(-1870992208)) { ErrorAlias = LocalizedStrings.kc(-1870992208) };
-        var equalityExpression = new NonTerminal(LocalizedStrings.kc(-1870992177));
-        var additiveExpression = new NonTerminal(LocalizedStrings.kc(-1870992144));
-        var multiplicativeExpression = new NonTerminal(LocalizedStrings.kc(-1870992103));
-        var notExpression = new NonTerminal(LocalizedStrings.kc(-1870992072));
-        var negationExpression = new NonTerminal(LocalizedStrings.kc(-1870992092));
-        var primaryExpression = new NonTerminal(LocalizedStrings.kc(-1870992045));
-        var valueExpression = new NonTerminal(LocalizedStrings.kc(-1870992005)) { ErrorAlias = LocalizedStrings.kc(-1870991971) };
-        var literalExpression = new NonTerminal(LocalizedStrings.kc(-1870991987));
-        var simpleName = new NonTerminal(LocalizedStrings.kc(-1870991948));
-        var signalDisplayName = new NonTerminal(LocalizedStrings.kc(-1870991963));
-        var functionValueExpression = new NonTerminal(LocalizedStrings.kc(-1870991923));
-        var functionAccessExpression = new NonTerminal(LocalizedStrings.kc(-1870991885));
-        var arrayAccessExpression = new NonTerminal(LocalizedStrings.kc(-1870999022));
-        var argumentList = new NonTerminal(LocalizedStrings.kc(-1870998986));
-        var parenthesizedExpression = new NonTerminal(LocalizedStrings.kc(-1870998951));
+        Root = new NonTerminal(LocalizedStrings.GetString(-1870991651));
+        var programHeader = new NonTerminal(LocalizedStrings.GetString(-1870991669));
+        var vapFreq = new NonTerminal(LocalizedStrings.GetString(-1870991623));
+        var constSection = new NonTerminal(LocalizedStrings.GetString(-1870991648));
+        var constDefinition = new NonTerminal(LocalizedStrings.GetString(-1870991596));
+        var arraySection = new NonTerminal(LocalizedStrings.GetString(-1870991605));
+        var arrayDefinition = new NonTerminal(LocalizedStrings.GetString(-1870991553));
+        var arrayInitializer = new NonTerminal(LocalizedStrings.GetString(-1870991570));
+        var subroutine = new NonTerminal(LocalizedStrings.GetString(-1870991536));
+        statement = new NonTerminal(LocalizedStrings.GetString(-1870991551)) { ErrorAlias = LocalizedStrings.GetString(-1870991551) };
+        var statements = new NonTerminal(LocalizedStrings.GetString(-1870991503));
+        var block = new NonTerminal(LocalizedStrings.GetString(-1870991518));
+        var separatedStatement = new NonTerminal(LocalizedStrings.GetString(-1870991476));
+        var assignmentStatement = new NonTerminal(LocalizedStrings.GetString(-1870991430));
+        var gosubStatement = new NonTerminal(LocalizedStrings.GetString(-1870991456));
+        var labelStatement = new NonTerminal(LocalizedStrings.GetString(-1870991411));
+        var gotoStatement = new NonTerminal(LocalizedStrings.GetString(-1870991366));
+        var waitStatement = new NonTerminal(LocalizedStrings.GetString(-1870991386));
+        var ifStatement = new NonTerminal(LocalizedStrings.GetString(-1870992366));
+        var setFunctionStatement = new NonTerminal(LocalizedStrings.GetString(-1870992324));
+        var traceStatement = new NonTerminal(LocalizedStrings.GetString(-1870992345));
+        var exitStatement = new NonTerminal(LocalizedStrings.GetString(-1870992308));
+        var traceOption = new NonTerminal(LocalizedStrings.GetString(-1870992261));
+        var traceOptionLiteral = new NonTerminal(LocalizedStrings.GetString(-1870992283));
+        var traceOptionVariable = new NonTerminal(LocalizedStrings.GetString(-1870992242));
+        var expression = new NonTerminal(LocalizedStrings.GetString(-1870992208)) { ErrorAlias = LocalizedStrings.GetString(-1870992208) };
+        var equalityExpression = new NonTerminal(LocalizedStrings.GetString(-1870992177));
+        var additiveExpression = new NonTerminal(LocalizedStrings.GetString(-1870992144));
+        var multiplicativeExpression = new NonTerminal(LocalizedStrings.GetString(-1870992103));
+        var notExpression = new NonTerminal(LocalizedStrings.GetString(-1870992072));
+        var negationExpression = new NonTerminal(LocalizedStrings.GetString(-1870992092));
+        var primaryExpression = new NonTerminal(LocalizedStrings.GetString(-1870992045));
+        var valueExpression = new NonTerminal(LocalizedStrings.GetString(-1870992005)) { ErrorAlias = LocalizedStrings.GetString(-1870991971) };
+        var literalExpression = new NonTerminal(LocalizedStrings.GetString(-1870991987));
+        var simpleName = new NonTerminal(LocalizedStrings.GetString(-1870991948));
+        var signalDisplayName = new NonTerminal(LocalizedStrings.GetString(-1870991963));
+        var functionValueExpression = new NonTerminal(LocalizedStrings.GetString(-1870991923));
+        var functionAccessExpression = new NonTerminal(LocalizedStrings.GetString(-1870991885));
+        var arrayAccessExpression = new NonTerminal(LocalizedStrings.GetString(-1870999022));
+        var argumentList = new NonTerminal(LocalizedStrings.GetString(-1870998986));
+        var parenthesizedExpression = new NonTerminal(LocalizedStrings.GetString(-1870998951));
 
         // Labels
-        var programLabel = LocalizedStrings.kc(-1870998913);
-        var vapFreqLabel = LocalizedStrings.kc(-1870998931);
-        var constLabel = LocalizedStrings.kc(-1870998941);
-        var arrayLabel = LocalizedStrings.kc(-1870998889);
-        var subsLabel = LocalizedStrings.kc(-1870998901);
-        var statementsLabel = LocalizedStrings.kc(-1870998850);
-        var nameLabel = LocalizedStrings.kc(-1870998870);
-        var freqLabel = LocalizedStrings.kc(-1870998819);
-        var memberLabel = LocalizedStrings.kc(-1870998830);
-        var membersLabel = LocalizedStrings.kc(-1870998844);
-        var variableNameLabel = LocalizedStrings.kc(-1870998785);
-        var expressionLabel = LocalizedStrings.kc(-1870998803);
-        var arrayAccessLabel = LocalizedStrings.kc(-1870998809);
-        var initializerLabel = LocalizedStrings.kc(-1870998758);
-        var initItemLabel = LocalizedStrings.kc(-1870998771);
-        var initItemsLabel = LocalizedStrings.kc(-1870998723);
-        var semiPositionLabel = LocalizedStrings.kc(-1870998735);
-        var statementLabel = LocalizedStrings.kc(-1870998741);
-        var moreStatementsLabel = LocalizedStrings.kc(-1870998690);
-        var separatedLabel = LocalizedStrings.kc(-1870998702);
-        var blockStatementsLabel = LocalizedStrings.kc(-1870998660);
-        var targetLabel = LocalizedStrings.kc(-1870998676);
-        var labeledStatementLabel = LocalizedStrings.kc(-1870998688);
-        var leftExpressionLabel = LocalizedStrings.kc(-1870998629);
-        var thenLabel = LocalizedStrings.kc(-1870998642);
-        var elseLabel = LocalizedStrings.kc(-1870998655);
-        var argumentsLabel = LocalizedStrings.kc(-1870998604);
-        var optionLabel = LocalizedStrings.kc(-1870998617);
-        var var1Label = LocalizedStrings.kc(-1870998580);
-        var var2Label = LocalizedStrings.kc(-1870998585);
-        var operatorLabel = LocalizedStrings.kc(-1870998534);
-        var leftLabel = LocalizedStrings.kc(-1870998541);
-        var rightLabel = LocalizedStrings.kc(-1870998559);
-        var literalValueLabel = LocalizedStrings.kc(-1870999536);
-        var dim1Label = LocalizedStrings.kc(-1870999542);
-        var dim2Label = LocalizedStrings.kc(-1870999491);
-        var moreArgumentsLabel = LocalizedStrings.kc(-1870999504);
+        var programLabel = LocalizedStrings.GetString(-1870998913);
+        var vapFreqLabel = LocalizedStrings.GetString(-1870998931);
+        var constLabel = LocalizedStrings.GetString(-1870998941);
+        var arrayLabel = LocalizedStrings.GetString(-1870998889);
+        var subsLabel = LocalizedStrings.GetString(-1870998901);
+        var statementsLabel = LocalizedStrings.GetString(-1870998850);
+        var nameLabel = LocalizedStrings.GetString(-1870998870);
+        var freqLabel = LocalizedStrings.GetString(-1870998819);
+        var memberLabel = LocalizedStrings.GetString(-1870998830);
+        var membersLabel = LocalizedStrings.GetString(-1870998844);
+        var variableNameLabel = LocalizedStrings.GetString(-1870998785);
+        var expressionLabel = LocalizedStrings.GetString(-1870998803);
+        var arrayAccessLabel = LocalizedStrings.GetString(-1870998809);
+        var initializerLabel = LocalizedStrings.GetString(-1870998758);
+        var initItemLabel = LocalizedStrings.GetString(-1870998771);
+        var initItemsLabel = LocalizedStrings.GetString(-1870998723);
+        var semiPositionLabel = LocalizedStrings.GetString(-1870998735);
+        var statementLabel = LocalizedStrings.GetString(-1870998741);
+        var moreStatementsLabel = LocalizedStrings.GetString(-1870998690);
+        var separatedLabel = LocalizedStrings.GetString(-1870998702);
+        var blockStatementsLabel = LocalizedStrings.GetString(-1870998660);
+        var targetLabel = LocalizedStrings.GetString(-1870998676);
+        var labeledStatementLabel = LocalizedStrings.GetString(-1870998688);
+        var leftExpressionLabel = LocalizedStrings.GetString(-1870998629);
+        var thenLabel = LocalizedStrings.GetString(-1870998642);
+        var elseLabel = LocalizedStrings.GetString(-1870998655);
+        var argumentsLabel = LocalizedStrings.GetString(-1870998604);
+        var optionLabel = LocalizedStrings.GetString(-1870998617);
+        var var1Label = LocalizedStrings.GetString(-1870998580);
+        var var2Label = LocalizedStrings.GetString(-1870998585);
+        var operatorLabel = LocalizedStrings.GetString(-1870998534);
+        var leftLabel = LocalizedStrings.GetString(-1870998541);
+        var rightLabel = LocalizedStrings.GetString(-1870998559);
+        var literalValueLabel = LocalizedStrings.GetString(-1870999536);
+        var dim1Label = LocalizedStrings.GetString(-1870999542);
+        var dim2Label = LocalizedStrings.GetString(-1870999491);
+        var moreArgumentsLabel = LocalizedStrings.GetString(-1870999504);
 
         // Can-match callbacks
         programHeader.CanMatchCallback = CanAlwaysMatch;
@@ -209,7 +209,7 @@ public sealed class BrabeZoGrammar : Grammar
         statements.Production = statement[statementLabel]
             + (lineEnd + statement[statementLabel] > AstFrom(statementLabel)).OnErrorContinue().ZeroOrMore().SetLabel(moreStatementsLabel)
             + (identifier + colon).Optional()
-            + endKeyword
+            + endDot
             > Ast<Statements>().AddToCollectionProperty(n => n.Members, AstFrom(statementLabel), AstChildrenFrom(moreStatementsLabel));
 
         block.Production = statement[statementLabel]
@@ -398,13 +398,13 @@ public sealed class BrabeZoGrammar : Grammar
 
     private IParserErrorResult OnSubroutineError(IParserState state)
     {
-        state.TokenReader.AdvanceTo(10);
+        state.TokenReader.AdvanceTo(VAPTokenId.SUBROUTINE);
         return ParserErrorResults.Continue;
     }
 
     private IParserErrorResult OnProgramHeaderError(IParserState state)
     {
-        state.TokenReader.AdvanceTo(new[] { 6, 7, 8, 9, 10 });
+        state.TokenReader.AdvanceTo(new[] { VAPTokenId.PROGRAM, VAPTokenId.VAP_Frequency, VAPTokenId.CONST, VAPTokenId.ARRAY, VAPTokenId.SUBROUTINE });
         return ParserErrorResults.Continue;
     }
 
@@ -412,7 +412,7 @@ public sealed class BrabeZoGrammar : Grammar
     {
         while (!state.TokenReader.IsAtEnd)
         {
-            if (state.TokenReader.LookAheadToken.Id == 40 || statement.CanMatch(state))
+            if (state.TokenReader.LookAheadToken.Id == VAPTokenId.Dot || statement.CanMatch(state))
                 return ParserErrorResults.Continue;
             state.TokenReader.Advance();
         }
@@ -427,27 +427,27 @@ public sealed class BrabeZoGrammar : Grammar
 
     private bool CanMatchSeparatedStatement(IParserState state)
     {
-        return state.TokenReader.LookAheadToken.Id == 43
-            && state.TokenReader.GetLookAheadToken(2).Id != 13
-            && state.TokenReader.GetLookAheadToken(2).Id != 14;
+        return state.TokenReader.LookAheadToken.Id == VAPTokenId.SemiColon
+            && state.TokenReader.GetLookAheadToken(2).Id != VAPTokenId.ELSE
+            && state.TokenReader.GetLookAheadToken(2).Id != VAPTokenId.END;
     }
 
     private bool CanMatchArrayAccess(IParserState state)
     {
-        return state.TokenReader.LookAheadToken.Id == 30 && state.TokenReader.GetLookAheadToken(2).Id == 4;
+        return state.TokenReader.LookAheadToken.Id == VAPTokenId.Identifier && state.TokenReader.GetLookAheadToken(2).Id == VAPTokenId.OpenBracket;
     }
 
     private bool CanMatchLabelStatement(IParserState state)
     {
         int identifierEnd = state.TokenReader.LookAheadToken.EndOffset;
-        bool isLabel = state.TokenReader.LookAheadToken.Id == 30 && state.TokenReader.GetLookAheadToken(2).Id == 41;
+        bool isLabel = state.TokenReader.LookAheadToken.Id == VAPTokenId.Identifier && state.TokenReader.GetLookAheadToken(2).Id == VAPTokenId.Colon;
         if (isLabel)
         {
             int gap = state.TokenReader.GetLookAheadToken(2).StartOffset - identifierEnd;
             if (gap != 0)
             {
-                if (gap != 1 || state.Snapshot.GetSubstring(identifierEnd, 1) != LocalizedStrings.kc(-1870990861))
-                    state.ReportError(ParseErrorLevel.Error, LocalizedStrings.kc(-1870999509), state.TokenReader.GetLookAheadToken(2));
+                if (gap != 1 || state.Snapshot.GetSubstring(identifierEnd, 1) != LocalizedStrings.GetString(-1870990861))
+                    state.ReportError(ParseErrorLevel.Error, LocalizedStrings.GetString(-1870999509), state.TokenReader.GetLookAheadToken(2));
             }
         }
         return isLabel;
@@ -486,11 +486,11 @@ public sealed class BrabeZoGrammar : Grammar
         IToken previous = null;
         for (IToken token = reader.ReadToken(); token != null; token = reader.ReadToken())
         {
-            if (token.Id == 1 || token.Id >= 46)
+            if (token.Id == VAPTokenId.Whitespace || token.Id >= VAPTokenId.SingleLineCommentText)
                 continue;
-            if (previous != null && previous.Id == 30 && token.Id == 41)
+            if (previous != null && previous.Id == VAPTokenId.Identifier && token.Id == VAPTokenId.Colon)
                 wordLists.GetSecondaryList().Add(state.Snapshot.GetSubstring(previous.TextRange).ToLower());
-            else if (previous != null && previous.Id == 10 && token.Id == 30)
+            else if (previous != null && previous.Id == VAPTokenId.SUBROUTINE && token.Id == VAPTokenId.Identifier)
                 wordLists.GetPrimaryList().Add(state.Snapshot.GetSubstring(token.TextRange).ToLower());
             previous = token;
         }
@@ -503,7 +503,7 @@ public sealed class BrabeZoGrammar : Grammar
         {
             for (int i = 0; i < matches.Count; i++)
             {
-                if (matches[i].Label == LocalizedStrings.kc(-1870998901))
+                if (matches[i].Label == LocalizedStrings.GetString(-1870998901))
                 {
                     foreach (IAstNode child in matches[i].Node.Children)
                     {
@@ -515,7 +515,7 @@ public sealed class BrabeZoGrammar : Grammar
                         }
                     }
                 }
-                else if (matches[i].Label == LocalizedStrings.kc(-1870998850))
+                else if (matches[i].Label == LocalizedStrings.GetString(-1870998850))
                 {
                     var statements = matches[i].Node as Statements;
                     if (statements != null)
@@ -603,16 +603,16 @@ public sealed class BrabeZoGrammar : Grammar
 
     private void CheckArgumentCount(IParserState state, AstNodeBase node, string name, int argumentCount)
     {
-        string key = AppInfo.uw(name);
-        if (AppInfo.fi.ContainsKey(key))
+        string key = AppInfo.FunctionKey(name);
+        if (AppInfo.Functions.ContainsKey(key))
         {
-            int expectedCount = AppInfo.fi[key].GetTags().Count;
+            int expectedCount = AppInfo.Functions[key].GetTags().Count;
             if (expectedCount != argumentCount)
             {
                 TextPosition start = state.Snapshot.OffsetToPosition(node.StartOffset.GetValueOrDefault());
                 TextPosition end = state.Snapshot.OffsetToPosition(node.EndOffset.GetValueOrDefault());
                 state.ReportNonTerminalExpectedError(
-                    new NonTerminal(string.Format(LocalizedStrings.kc(-1870999429), name, expectedCount)),
+                    new NonTerminal(string.Format(LocalizedStrings.GetString(-1870999429), name, expectedCount)),
                     new TextPositionRange(start, end));
             }
         }
@@ -630,7 +630,7 @@ public sealed class BrabeZoGrammar : Grammar
                 string text = new TextSnapshotRange(state.Snapshot, token.TextRange).Text;
                 if (labels.Contains(text.ToLower()))
                     return;
-                state.ReportError(ParseErrorLevel.Error, LocalizedStrings.kc(-1870999336) + text + LocalizedStrings.kc(-1870999347), token);
+                state.ReportError(ParseErrorLevel.Error, LocalizedStrings.GetString(-1870999336) + text + LocalizedStrings.GetString(-1870999347), token);
             }
         }
     }
@@ -647,7 +647,7 @@ public sealed class BrabeZoGrammar : Grammar
                 string text = new TextSnapshotRange(state.Snapshot, token.TextRange).Text;
                 if (subroutineNames.Contains(text.ToLower()))
                     return;
-                state.ReportError(ParseErrorLevel.Error, LocalizedStrings.kc(-1870999304) + text + LocalizedStrings.kc(-1870999347), token);
+                state.ReportError(ParseErrorLevel.Error, LocalizedStrings.GetString(-1870999304) + text + LocalizedStrings.GetString(-1870999347), token);
             }
         }
     }
@@ -659,6 +659,6 @@ public sealed class BrabeZoGrammar : Grammar
         int value;
         if (int.TryParse(text, out value) && value <= 2147483639 && value >= -2147483639)
             return;
-        state.ReportError(ParseErrorLevel.Error, text + LocalizedStrings.kc(-1870999318), token);
+        state.ReportError(ParseErrorLevel.Error, text + LocalizedStrings.GetString(-1870999318), token);
     }
 }

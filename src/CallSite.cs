@@ -5,31 +5,31 @@ using System.Runtime.InteropServices.ComTypes;
 
 internal sealed class CallSite
 {
-    private int? _mTag;
+    private int? _mSequenceNumber;
     private TextSnapshotOffset? _mSubroutineNameStart;
     private TextSnapshotOffset? _mSubroutineNameEnd;
     private Subroutine _mSubroutine;
     private TextSnapshotRange? _mRange;
     private TextSnapshotOffset _mOffset;
-    private String _mTagName;
+    private String _mLabel;
     private ParserState _scopeType = ParserState.Default;
-    public CallSite(TextSnapshotOffset task) {
+    public CallSite(TextSnapshotOffset offset) {
         // we cannot recover the subroutine node becuase it was deleted
-        if (task.IsDeleted)
+        if (offset.IsDeleted)
             throw new ArgumentNullException("Task Tag cannot be recovered");
 
-        this._mOffset = task;
+        this._mOffset = offset;
     }
     public int? GetSequenceNumber() {
-        return this._mTag;
+        return this._mSequenceNumber;
     }
-    public void SetRange(int? value) {
-        this._mTag = value;
+    public void SetSequenceNumber(int? value) {
+        this._mSequenceNumber = value;
     }
     public TextSnapshotOffset? GetStartOffset() {
         return this._mSubroutineNameStart;
     }
-    public void SetRange(TextSnapshotOffset? value) {
+    public void SetStartOffset(TextSnapshotOffset? value) {
         this._mSubroutineNameStart = value;
     }
     public TextSnapshotOffset? GetEndOffset() {
@@ -49,8 +49,8 @@ internal sealed class CallSite
     }
 
     public override bool Equals(object obj) {
-        if (obj is CallSite task) {
-            return task.GetRange() == GetRange() && task.GetMode() == GetMode();
+        if (obj is CallSite other) {
+            return other.GetRange() == GetRange() && other.GetMode() == GetMode();
         }
         return false;
     }
@@ -75,11 +75,11 @@ internal sealed class CallSite
     /// </summary>
     public string GetLabel()
     {
-        return this._mTagName;
+        return this._mLabel;
     }
     public void SetLabel(string value)
     {
-        this._mTagName = value;
+        this._mLabel = value;
     }
     public override string ToString() {
         return string.Format("Task({0})", GetMode());

@@ -32,9 +32,4 @@ public static class LocalizedStrings
     {
         return strings[key];
     }
-
-    public static string kc(int key)
-    {
-        return GetString(key);
-    }
 }

@@ -24,7 +24,7 @@ internal sealed partial class RegexClassificationTagger : TaggerBase<IClassifica
     /// </summary>
     static RegexClassificationTagger()
     {
-        wordHighlightType = new ClassificationType(LocalizedStrings.kc(-1871002603), LocalizedStrings.kc(-1871002623));
+        wordHighlightType = new ClassificationType(LocalizedStrings.GetString(-1871002603), LocalizedStrings.GetString(-1871002623));
 
         var syntaxHighlightingStyle = new HighlightingStyle(null, new SolidColorBrush(Colors.Azure));
         syntaxHighlightingStyle.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 192, 192, 192));
@@ -36,7 +36,7 @@ internal sealed partial class RegexClassificationTagger : TaggerBase<IClassifica
 
     private IEditorView editorView = null;
     private String currentWord = String.Empty;
-    private Regex wordPattern = new Regex(LocalizedStrings.kc(-1871002578), RegexOptions.Compiled);
+    private Regex wordPattern = new Regex(LocalizedStrings.GetString(-1871002578), RegexOptions.Compiled);
 
     /// <summary>
     /// Initializes a new instance of the <see cref="RegexClassificationTagger"/> class.
@@ -44,10 +44,10 @@ internal sealed partial class RegexClassificationTagger : TaggerBase<IClassifica
     /// <param name="editor">The <see cref="IEditorView"/> for which to tag.</param>
     public RegexClassificationTagger(IEditorView editor) : base
     (
-        LocalizedStrings.kc(-1870994509),
+        LocalizedStrings.GetString(-1870994509),
         new[]
         {
-            new Ordering(LocalizedStrings.kc(-1871002535), OrderPlacement.After),
+            new Ordering(LocalizedStrings.GetString(-1871002535), OrderPlacement.After),
         },
         editor.SyntaxEditor.Document
     )

@@ -11,7 +11,7 @@ internal sealed partial class RegexClassificationTagger : TaggerBase<IClassifica
 		if (string.IsNullOrEmpty(currentWord))
 			yield break;
 
-		Regex searchRegex = new Regex(string.Format(LocalizedStrings.kc(-1871001625), currentWord), RegexOptions.Singleline);
+		Regex searchRegex = new Regex(string.Format(LocalizedStrings.GetString(-1871001625), currentWord), RegexOptions.Singleline);
 		foreach (TextSnapshotRange snapshotRange in snapshotRanges)
 		{
 			if (snapshotRange.IsZeroLength)

@@ -25,7 +25,7 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
     {
         // Check arguments
         if (editor == null)
-            throw new ArgumentNullException(LocalizedStrings.kc(-1870999193));
+            throw new ArgumentNullException(LocalizedStrings.GetString(-1870999193));
 
         // If the offset was deleted or at the start of the file, do nothing
         if (start.IsDeleted || (start.Offset <= 0))
@@ -183,7 +183,7 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
         if ((editor != null) && (!editor.Document.IsReadOnly) && (e != null))
         {
             // Handle auto indenting
-            if (e.TypedText == LocalizedStrings.kc(-1870990861))
+            if (e.TypedText == LocalizedStrings.GetString(-1870990861))
             {
                 // Get the last offset inserted as part of the change
                 this.OccursBefore(editor, new TextSnapshotOffset(e.NewSnapshot, e.TextChange.Operations[0].InsertionEndOffset), 
@@ -204,9 +204,9 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
 
     private static bool ValidateOccursBefore(string trimmedCurrentText)
     {
-        if (trimmedCurrentText.StartsWith(LocalizedStrings.kc(-1870989406))
-            || trimmedCurrentText.StartsWith(LocalizedStrings.kc(-1870989361))
-            || trimmedCurrentText.StartsWith(LocalizedStrings.kc(-1870989404)))
+        if (trimmedCurrentText.StartsWith(LocalizedStrings.GetString(-1870989406))
+            || trimmedCurrentText.StartsWith(LocalizedStrings.GetString(-1870989361))
+            || trimmedCurrentText.StartsWith(LocalizedStrings.GetString(-1870989404)))
         {
             return true;
         }

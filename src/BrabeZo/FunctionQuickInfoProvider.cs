@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 internal sealed class FunctionQuickInfoProvider : QuickInfoProviderBase
 {
-    public FunctionQuickInfoProvider() : base(LocalizedStrings.kc(-1870994509), new[] { new Ordering(LocalizedStrings.kc(-1871001698), OrderPlacement.Before), new Ordering(LocalizedStrings.kc(-1871001724), OrderPlacement.Before) })
+    public FunctionQuickInfoProvider() : base(LocalizedStrings.GetString(-1870994509), new[] { new Ordering(LocalizedStrings.GetString(-1871001698), OrderPlacement.Before), new Ordering(LocalizedStrings.GetString(-1871001724), OrderPlacement.Before) })
     {
     }
 
@@ -18,9 +18,9 @@ internal sealed class FunctionQuickInfoProvider : QuickInfoProviderBase
 
     public override object GetContext(IEditorView editor, int offset)
     {
-        ParameterInfoProvider parser = ((IServiceLocator)editor.SyntaxEditor.Document.Language).GetService<ParameterInfoProvider>();
-        if (parser != null)
-            return parser.jq(new TextSnapshotOffset(editor.CurrentSnapshot, offset), false);
+        ParameterInfoProvider provider = ((IServiceLocator)editor.SyntaxEditor.Document.Language).GetService<ParameterInfoProvider>();
+        if (provider != null)
+            return provider.GetCallSite(new TextSnapshotOffset(editor.CurrentSnapshot, offset), false);
         return null;
     }
 
@@ -35,10 +35,10 @@ internal sealed class FunctionQuickInfoProvider : QuickInfoProviderBase
                 session.Context = context;
                 if (contextEx.GetMode() == ParserState.FunctionReference && contextEx.GetLabel() != null)
                 {
-                    var lowerKey = AppInfo.uw(contextEx.GetLabel());
-                    if (AppInfo.fi.ContainsKey(lowerKey))
+                    var lowerKey = AppInfo.FunctionKey(contextEx.GetLabel());
+                    if (AppInfo.Functions.ContainsKey(lowerKey))
                     {
-                        session.Content = new SignatureContentProvider(AppInfo.fi[lowerKey], true).GetContent();
+                        session.Content = new SignatureContentProvider(AppInfo.Functions[lowerKey], true).GetContent();
                     }
                 }
                 if (session.Content != null)

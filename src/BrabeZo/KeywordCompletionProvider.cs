@@ -10,7 +10,7 @@ internal sealed class KeywordCompletionProvider : CompletionProviderBase
     /// <summary>
     /// Initializes a new instance of the <see cref="KeywordCompletionProvider"/> class.
     /// </summary>
-    public KeywordCompletionProvider() : base(LocalizedStrings.kc(-1870994509))
+    public KeywordCompletionProvider() : base(LocalizedStrings.GetString(-1870994509))
     {
     }
 
@@ -24,16 +24,16 @@ internal sealed class KeywordCompletionProvider : CompletionProviderBase
     {
         var session = new CompletionSession();
         session.CanCommitWithoutPopup = autoSelect;
-        session.Items.Add(new CompletionItem(LocalizedStrings.kc(-1870994523), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.kc(-1870994469))));
-        session.Items.Add(new CompletionItem(LocalizedStrings.kc(-1870994495), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.kc(-1870994451))));
-        session.Items.Add(new CompletionItem(LocalizedStrings.kc(-1870995439), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.kc(-1870995451))));
-        session.Items.Add(new CompletionItem(LocalizedStrings.kc(-1870995407), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.kc(-1870995419))));
-        session.Items.Add(new CompletionItem(LocalizedStrings.kc(-1870995375), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.kc(-1870995390))));
-        foreach (var keyword in AppInfo.fl)
+        session.Items.Add(new CompletionItem(LocalizedStrings.GetString(-1870994523), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.GetString(-1870994469))));
+        session.Items.Add(new CompletionItem(LocalizedStrings.GetString(-1870994495), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.GetString(-1870994451))));
+        session.Items.Add(new CompletionItem(LocalizedStrings.GetString(-1870995439), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.GetString(-1870995451))));
+        session.Items.Add(new CompletionItem(LocalizedStrings.GetString(-1870995407), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.GetString(-1870995419))));
+        session.Items.Add(new CompletionItem(LocalizedStrings.GetString(-1870995375), new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(LocalizedStrings.GetString(-1870995390))));
+        foreach (var keyword in AppInfo.Keywords)
         {
             session.Items.Add(new CompletionItem(keyword.Item1, new CommonImageSourceProvider(CommonImage.EnumerationMemberInternal), new PlainTextContentProvider(keyword.Item2)));
         }
-        foreach (var function in AppInfo.fi)
+        foreach (var function in AppInfo.Functions)
         {
             session.Items.Add(new CompletionItem(function.Value.Name, new CommonImageSourceProvider(CommonImage.FunctionReference), new SignatureContentProvider(function.Value, false))); 
         }

@@ -2,6 +2,7 @@ using ActiproSoftware.Text;
 using ActiproSoftware.Text.Lexing;
 using ActiproSoftware.Windows.Controls.SyntaxEditor;
 using ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementation;
+using BrabeZo;
 using System.Collections.Generic;
 
 /// <summary>
@@ -9,21 +10,13 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class ParameterInfoProvider : ParameterInfoProviderBase, IEditorDocumentTextChangeEventSink
 {
-    private const int WhitespaceTokenId = 1;
-    private const int OpenParenthesisTokenId = 2;
-    private const int CloseParenthesisTokenId = 3;
-    private const int OpenBracketTokenId = 4;
-    private const int CloseBracketTokenId = 5;
-    private const int CommaTokenId = 42;
-    private const int SemiColonTokenId = 43;
-
     public ParameterInfoProvider() : base("ParameterInfo")
     {
     }
 
     private static bool IsFunction(IToken token)
     {
-        return token != null && token.Id >= 26 && token.Id <= 28;
+        return token != null && token.Id >= VAPTokenId.StatementFUNCTION && token.Id <= VAPTokenId.FUNCTIONValue;
     }
 
     /// <summary>
@@ -31,7 +24,7 @@ internal sealed class ParameterInfoProvider : ParameterInfoProviderBase, IEditor
     /// at the offset, with true the function whose parentheses hold the offset (its sequence number is the index
     /// of the argument at the offset); otherwise, <c>null</c>.
     /// </summary>
-    public CallSite jq(TextSnapshotOffset offset, bool inArguments)
+    public CallSite GetCallSite(TextSnapshotOffset offset, bool inArguments)
     {
         if (offset.IsDeleted)
             return null;
@@ -47,29 +40,29 @@ internal sealed class ParameterInfoProvider : ParameterInfoProviderBase, IEditor
         {
             switch (token.Id)
             {
-                case OpenParenthesisTokenId:
+                case VAPTokenId.OpenParenthesis:
                     calls.Push(new KeyValuePair<IToken, int>(IsFunction(previous) ? previous : null, 0));
                     break;
-                case OpenBracketTokenId:
+                case VAPTokenId.OpenBracket:
                     calls.Push(new KeyValuePair<IToken, int>(null, 0));
                     break;
-                case CloseParenthesisTokenId:
-                case CloseBracketTokenId:
+                case VAPTokenId.CloseParenthesis:
+                case VAPTokenId.CloseBracket:
                     if (calls.Count > 0)
                         calls.Pop();
                     break;
-                case CommaTokenId:
+                case VAPTokenId.Comma:
                     if (calls.Count > 0)
                     {
                         var call = calls.Pop();
                         calls.Push(new KeyValuePair<IToken, int>(call.Key, call.Value + 1));
                     }
                     break;
-                case SemiColonTokenId:
+                case VAPTokenId.SemiColon:
                     calls.Clear();
                     break;
             }
-            if (token.Id != WhitespaceTokenId)
+            if (token.Id != VAPTokenId.Whitespace)
                 previous = token;
         }
 
@@ -83,7 +76,7 @@ internal sealed class ParameterInfoProvider : ParameterInfoProviderBase, IEditor
     {
         var callSite = new CallSite(offset);
         callSite.SetRange(new TextSnapshotRange(offset.Snapshot, nameToken.TextRange));
-        callSite.SetRange(argumentIndex);
+        callSite.SetSequenceNumber(argumentIndex);
         callSite.SetLabel(offset.Snapshot.GetSubstring(nameToken.TextRange));
         callSite.SetMode(ParserState.FunctionReference);
         return callSite;
@@ -95,9 +88,9 @@ internal sealed class ParameterInfoProvider : ParameterInfoProviderBase, IEditor
     public override bool RequestSession(IEditorView view)
     {
         var snapshot = view.CurrentSnapshot;
-        var callSite = jq(new TextSnapshotOffset(snapshot, snapshot.PositionToOffset(view.SyntaxEditor.Caret.Position)), true);
+        var callSite = GetCallSite(new TextSnapshotOffset(snapshot, snapshot.PositionToOffset(view.SyntaxEditor.Caret.Position)), true);
         SnippetInfo function;
-        if (callSite == null || !AppInfo.fi.TryGetValue(AppInfo.uw(callSite.GetLabel()), out function))
+        if (callSite == null || !AppInfo.Functions.TryGetValue(AppInfo.FunctionKey(callSite.GetLabel()), out function))
             return false;
 
         var session = new ParameterInfoSession();

@@ -20,7 +20,7 @@ internal sealed class ResourceStrings
     {
         if ((resourceMan == null))
         {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(LocalizedStrings.kc(-1870989172), typeof(ResourceStrings).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(LocalizedStrings.GetString(-1870989172), typeof(ResourceStrings).Assembly);
             resourceMan = temp;
         }
         return resourceMan;

@@ -16,7 +16,7 @@ internal sealed class SignatureContentProvider : IParameterizedContentProvider
     public SignatureContentProvider(SnippetInfo function, bool includeParameterization)
     {
         if (function == null)
-            throw new ArgumentNullException(LocalizedStrings.kc(-1870989777));
+            throw new ArgumentNullException(LocalizedStrings.GetString(-1870989777));
         this.snippet = function;
         this.includeParameterization = includeParameterization;
     }
@@ -26,12 +26,12 @@ internal sealed class SignatureContentProvider : IParameterizedContentProvider
         var contentBuilder = new StringBuilder();
         if (this.includeParameterization)
         {
-            contentBuilder.Append(LocalizedStrings.kc(-1870989790));
+            contentBuilder.Append(LocalizedStrings.GetString(-1870989790));
             contentBuilder.Append(HtmlContentProvider.Escape(CommonImage.FunctionReference.ToString()));
-            contentBuilder.Append(LocalizedStrings.kc(-1870989756));
+            contentBuilder.Append(LocalizedStrings.GetString(-1870989756));
         }
 
-        contentBuilder.Append(LocalizedStrings.kc(-1870989718));
+        contentBuilder.Append(LocalizedStrings.GetString(-1870989718));
         contentBuilder.Append(HtmlContentProvider.Escape(this.snippet.Name));
         if (this.snippet.GetTags() != null)
         {
@@ -39,28 +39,28 @@ internal sealed class SignatureContentProvider : IParameterizedContentProvider
             for (int index = 0; index < this.snippet.GetTags().Count; index++)
             {
                 if (index > 0)
-                    contentBuilder.Append(LocalizedStrings.kc(-1870989644));
+                    contentBuilder.Append(LocalizedStrings.GetString(-1870989644));
 
                 if (index == (this.parameterIndex.GetValueOrDefault()) && this.parameterIndex.HasValue)
-                    contentBuilder.Append(LocalizedStrings.kc(-1870989651));
+                    contentBuilder.Append(LocalizedStrings.GetString(-1870989651));
 
                 contentBuilder.Append(this.snippet.GetTags()[index]);
 
                 if (index == (this.parameterIndex.GetValueOrDefault()) && this.parameterIndex.HasValue)
-                    contentBuilder.Append(LocalizedStrings.kc(-1870989657));
+                    contentBuilder.Append(LocalizedStrings.GetString(-1870989657));
             }
             contentBuilder.Append(')');
         }
 
         if (!String.IsNullOrEmpty(this.snippet.GetCategory()))
-            contentBuilder.AppendFormat(LocalizedStrings.kc(-1870989606), this.snippet.GetCategory());
+            contentBuilder.AppendFormat(LocalizedStrings.GetString(-1870989606), this.snippet.GetCategory());
 
-        contentBuilder.AppendFormat(LocalizedStrings.kc(-1870989539), this.snippet.Description);
+        contentBuilder.AppendFormat(LocalizedStrings.GetString(-1870989539), this.snippet.Description);
 
         if (!String.IsNullOrEmpty(this.snippet.GetSnippetId()))
         {
-            contentBuilder.AppendFormat(LocalizedStrings.kc(-1870989521), this.snippet.GetSnippetId());
-            contentBuilder.AppendFormat(LocalizedStrings.kc(-1870989539), this.snippet.GetShortcut());
+            contentBuilder.AppendFormat(LocalizedStrings.GetString(-1870989521), this.snippet.GetSnippetId());
+            contentBuilder.AppendFormat(LocalizedStrings.GetString(-1870989539), this.snippet.GetShortcut());
         }
 
         var numParams = 0;
@@ -68,9 +68,9 @@ internal sealed class SignatureContentProvider : IParameterizedContentProvider
         if (this.snippet.GetTags() != null)
         {
             numParams = this.snippet.GetTags().Count;
-            paramText = this.snippet.GetTags().Count == 1 ? String.Empty : LocalizedStrings.kc(-1870989458);
+            paramText = this.snippet.GetTags().Count == 1 ? String.Empty : LocalizedStrings.GetString(-1870989458);
         }
-        contentBuilder.AppendFormat(LocalizedStrings.kc(-1870989466), numParams, paramText);
+        contentBuilder.AppendFormat(LocalizedStrings.GetString(-1870989466), numParams, paramText);
 
         return new HtmlContentProvider(contentBuilder.ToString()).GetContent();
     }

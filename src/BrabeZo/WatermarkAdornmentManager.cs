@@ -22,7 +22,7 @@ internal sealed class WatermarkAdornmentManager : AdornmentManagerBase<IEditorVi
         editorView.TextAreaLayout += Editor_TextAreaLayout;
     }
 
-    private static AdornmentLayerDefinition layerDefinition = new AdornmentLayerDefinition(LocalizedStrings.kc(-1871001651),
+    private static AdornmentLayerDefinition layerDefinition = new AdornmentLayerDefinition(LocalizedStrings.GetString(-1871001651),
         new Ordering(AdornmentLayerDefinitions.Selection.Key, OrderPlacement.Before)
     );
 
@@ -46,7 +46,7 @@ internal sealed class WatermarkAdornmentManager : AdornmentManagerBase<IEditorVi
     {
         var textBlock = new TextBlock()
         {
-            Text = LocalizedStrings.kc(-1871001603),
+            Text = LocalizedStrings.GetString(-1871001603),
             FontSize = 72,
             Opacity = 0.1,
             RenderTransform = new ScaleTransform(),

@@ -103,7 +103,7 @@ public class LanguageServiceTests
         var provider = new ParameterInfoProvider();
         var name = new TextRange(snapshot.Text.IndexOf("Set_sg"), snapshot.Text.IndexOf("("));
 
-        var calls = new[] { provider.jq(At(snapshot, "green"), true), provider.jq(At(snapshot, "1,"), true), provider.jq(At(snapshot, "sg"), false) };
+        var calls = new[] { provider.GetCallSite(At(snapshot, "green"), true), provider.GetCallSite(At(snapshot, "1,"), true), provider.GetCallSite(At(snapshot, "sg"), false) };
         Assert.All(calls, call =>
         {
             Assert.Equal("Set_sg", call.GetLabel());
@@ -113,9 +113,9 @@ public class LanguageServiceTests
         Assert.Equal(new int?[] { 1, 0, null }, calls.Select(c => c.GetSequenceNumber()));
         Assert.Single(new HashSet<CallSite>(calls));
 
-        Assert.Null(provider.jq(At(snapshot, ");", 1), true));
-        Assert.Null(provider.jq(At(snapshot, "x"), true));
-        Assert.Null(provider.jq(At(snapshot, "x"), false));
+        Assert.Null(provider.GetCallSite(At(snapshot, ");", 1), true));
+        Assert.Null(provider.GetCallSite(At(snapshot, "x"), true));
+        Assert.Null(provider.GetCallSite(At(snapshot, "x"), false));
     }
 
     // The innermost open function call holds the caret ('|'); commas inside brackets or closed calls do not count; ';' ends every call.
@@ -128,7 +128,7 @@ public class LanguageServiceTests
     {
         var text = "PROGRAM p;\n" + statement;
         var snapshot = CreateDocument(text.Replace("|", "")).CurrentSnapshot;
-        var call = new ParameterInfoProvider().jq(new TextSnapshotOffset(snapshot, text.IndexOf('|')), true);
+        var call = new ParameterInfoProvider().GetCallSite(new TextSnapshotOffset(snapshot, text.IndexOf('|')), true);
         Assert.Equal(function, call?.GetLabel());
         Assert.Equal(index, call?.GetSequenceNumber());
     }
@@ -141,7 +141,7 @@ public class LanguageServiceTests
 
         Assert.Contains("Set_sg", content);
         Assert.Contains("signalGroup", content);
-        Assert.Contains(LocalizedStrings.kc(-1870989651) + "display" + LocalizedStrings.kc(-1870989657), content);
-        Assert.DoesNotContain(LocalizedStrings.kc(-1870989651) + "signalGroup", content);
+        Assert.Contains(LocalizedStrings.GetString(-1870989651) + "display" + LocalizedStrings.GetString(-1870989657), content);
+        Assert.DoesNotContain(LocalizedStrings.GetString(-1870989651) + "signalGroup", content);
     }
 }

@@ -86,12 +86,12 @@ public class LexerTests
     public void CatalogueNamesLexAsWhatTheyName()
     {
         var lexer = new SourceLexer(new TestClassificationTypes());
-        Assert.All(AppInfo.fi.Values, f =>
+        Assert.All(AppInfo.Functions.Values, f =>
         {
             var token = Assert.Single(lexer.Tokenize(f.Name));
             Assert.True(f.GetTags().Count > 0 ? token.Id == VAPTokenId.StatementFUNCTION || token.Id == VAPTokenId.ExpressionFUNCTION
                 : token.Id == VAPTokenId.FUNCTIONValue, f.Name + " lexes as " + Ids.GetKey(token.Id));
         });
-        Assert.All(AppInfo.fl, k => Assert.InRange(Assert.Single(lexer.Tokenize(k.Item1)).Id, VAPTokenId.IF, VAPTokenId.UNTIL));
+        Assert.All(AppInfo.Keywords, k => Assert.InRange(Assert.Single(lexer.Tokenize(k.Item1)).Id, VAPTokenId.IF, VAPTokenId.UNTIL));
     }
 }
