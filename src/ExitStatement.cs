@@ -5,5 +5,5 @@ public sealed class ExitStatement : BrabeZo.Statement {
      
     public ExitStatement() { }
 
-    public override int Id { get { return 5019; } }  
+    public override int Id { get { return BrabeZo.VAPAstNodeId.NoTraceStatement; } }  
 } 

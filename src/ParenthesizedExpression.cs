@@ -11,7 +11,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class ParenthesizedExpression : Expression {
     
-        private Expression rh;
+        private Expression childExpression;
 
         /// <summary>
         /// Initializes a new instance of the ParenthesizedExpression class.
@@ -25,7 +25,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5020;
+                return VAPAstNodeId.ParenthesizedExpression;
             }
         }
 
@@ -35,10 +35,10 @@ namespace BrabeZo
         /// <returns>The expression for the parenthesized expression's child.</returns>
         public Expression ChildExpression {
             get {
-                return this.rh;
+                return this.childExpression;
             }
             set {
-                this.rh = value;
+                this.childExpression = value;
             }
         }
 
@@ -49,8 +49,8 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.rh != null)
-                yield return this.rh;
+            if (this.childExpression != null)
+                yield return this.childExpression;
         }
     }
 }

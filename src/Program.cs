@@ -10,7 +10,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class Program : AstNodeBase {
     
-        private string rn;
+        private string name;
 
         /// <summary>
         /// Initializes a new instance of the Program class.
@@ -24,7 +24,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5021;
+                return VAPAstNodeId.Program;
             }
         }
 
@@ -34,10 +34,10 @@ namespace BrabeZo
         /// <returns>The name for the Program node.</returns>
         public string Name {
             get {
-                return this.rn;
+                return this.name;
             }
             set {
-                this.rn = value;
+                this.name = value;
             }
         }
     }

@@ -11,8 +11,8 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class SetFunctionStatement : Statement {
     
-        private FunctionArgumentList rw;
-        private string rx;
+        private FunctionArgumentList argumentList;
+        private string name;
 
         /// <summary>
         /// Initializes a new instance of the SetFunctionStatement class.
@@ -26,7 +26,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5022;
+                return VAPAstNodeId.SetFunctionStatement;
             }
         }
 
@@ -36,10 +36,10 @@ namespace BrabeZo
         /// <returns>The argument list for the set function statement.</returns>
         public FunctionArgumentList ArgumentList {
             get {
-                return this.rw;
+                return this.argumentList;
             }
             set {
-                this.rw = value;
+                this.argumentList = value;
             }
         }
 
@@ -49,10 +49,10 @@ namespace BrabeZo
         /// <returns>The name for the SetFunctionStatement node.</returns>
         public string Name {
             get {
-                return this.rx;
+                return this.name;
             }
             set {
-                this.rx = value;
+                this.name = value;
             }
         }
 
@@ -63,8 +63,8 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.rw != null)
-                yield return this.rw;
+            if (this.argumentList != null)
+                yield return this.argumentList;
         }
     }
 }

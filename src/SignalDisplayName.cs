@@ -10,7 +10,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class SignalDisplayName : Expression {
     
-        private string sd;
+        private string text;
 
         /// <summary>
         /// Initializes a new instance of the SignalDisplayName class.
@@ -24,7 +24,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5023;
+                return VAPAstNodeId.SignalDisplayName;
             }
         }
 
@@ -34,10 +34,10 @@ namespace BrabeZo
         /// <returns>The text implementing the signal display name.</returns>
         public string Text {
             get {
-                return this.sd;
+                return this.text;
             }
             set {
-                this.sd = value;
+                this.text = value;
             }
         }
     }

@@ -10,7 +10,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class SimpleName : Expression {
     
-        private string se;
+        private string text;
 
         /// <summary>
         /// Initializes a new instance of the SimpleName class.
@@ -24,7 +24,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5024;
+                return VAPAstNodeId.SimpleName;
             }
         }
 
@@ -34,10 +34,10 @@ namespace BrabeZo
         /// <returns>The text for the SimpleName node.</returns>
         public string Text {
             get {
-                return this.se;
+                return this.text;
             }
             set {
-                this.se = value;
+                this.text = value;
             }
         }
     }

@@ -11,7 +11,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class Statements : AstNodeBase {
     
-        private global::System.Collections.Generic.IList<Statement> sf;
+        private global::System.Collections.Generic.IList<Statement> members;
 
         /// <summary>
         /// Initializes a new instance of the Statements class.
@@ -25,7 +25,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5026;
+                return VAPAstNodeId.Statements;
             }
         }
 
@@ -35,9 +35,9 @@ namespace BrabeZo
         /// <returns>The members of the node.</returns>
         public System.Collections.Generic.IList<Statement> Members {
             get {
-                if (this.sf == null)
-                    this.sf = new System.Collections.Generic.List<Statement>();
-                return this.sf;
+                if (this.members == null)
+                    this.members = new System.Collections.Generic.List<Statement>();
+                return this.members;
             }
         }
 
@@ -46,7 +46,7 @@ namespace BrabeZo
         /// </summary>
         public bool HasMembers {
             get {
-                if ((this.sf != null) && (this.sf.Count > 0))
+                if ((this.members != null) && (this.members.Count > 0))
                     return true;
                 return false;
             }
@@ -59,8 +59,8 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.sf != null) {
-                foreach(ActiproSoftware.Text.Parsing.IAstNode __childItem in this.sf)
+            if (this.members != null) {
+                foreach(ActiproSoftware.Text.Parsing.IAstNode __childItem in this.members)
                     if (__childItem != null)
                         yield return __childItem;
             }

@@ -11,9 +11,9 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class Subroutine : AstNodeBase {
     
-        private string sv;
-        private ActiproSoftware.Text.Parsing.IAstNode sw;
-        private Statements sx;
+        private string name;
+        private ActiproSoftware.Text.Parsing.IAstNode semiPosition;
+        private Statements stats;
 
         /// <summary>
         /// Initializes a new instance of the Subroutine class.
@@ -27,7 +27,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5028;
+                return VAPAstNodeId.Subroutine;
             }
         }
 
@@ -37,10 +37,10 @@ namespace BrabeZo
         /// <returns>The name for the Subroutine node.</returns>
         public string Name {
             get {
-                return this.sv;
+                return this.name;
             }
             set {
-                this.sv = value;
+                this.name = value;
             }
         }
 
@@ -50,10 +50,10 @@ namespace BrabeZo
         /// <returns>The semicolon position node for the subroutine.</returns>
         public ActiproSoftware.Text.Parsing.IAstNode SemiPosition {
             get {
-                return this.sw;
+                return this.semiPosition;
             }
             set {
-                this.sw = value;
+                this.semiPosition = value;
             }
         }
 
@@ -63,10 +63,10 @@ namespace BrabeZo
         /// <returns>The statements for the subroutine.</returns>
         public Statements Stats {
             get {
-                return this.sx;
+                return this.stats;
             }
             set {
-                this.sx = value;
+                this.stats = value;
             }
         }
 
@@ -77,10 +77,10 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.sw != null)
-                yield return this.sw;
-            if (this.sx != null)
-                yield return this.sx;
+            if (this.semiPosition != null)
+                yield return this.semiPosition;
+            if (this.stats != null)
+                yield return this.stats;
         }
     }
 }

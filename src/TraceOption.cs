@@ -22,7 +22,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5029;
+                return VAPAstNodeId.TraceOption;
             }
         }
     }

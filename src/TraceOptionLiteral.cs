@@ -10,7 +10,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class TraceOptionLiteral : TraceOption {
     
-        private string td;
+        private string text;
 
         /// <summary>
         /// Initializes a new instance of the TraceOptionLiteral class.
@@ -24,7 +24,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5030;
+                return VAPAstNodeId.TraceOptionLiteral;
             }
         }
 
@@ -34,10 +34,10 @@ namespace BrabeZo
         /// <returns>The text to write out to the trace log.</returns>
         public string Text {
             get {
-                return this.td;
+                return this.text;
             }
             set {
-                this.td = value;
+                this.text = value;
             }
         }
     }

@@ -11,8 +11,8 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class TraceOptionVariable : TraceOption {
     
-        private Expression te;
-        private Expression tf;
+        private Expression var1;
+        private Expression var2;
 
         /// <summary>
         /// Initializes a new instance of the TraceOptionVariable class.
@@ -26,7 +26,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5031;
+                return VAPAstNodeId.TraceOptionVariable;
             }
         }
 
@@ -36,10 +36,10 @@ namespace BrabeZo
         /// <returns>The first variable for the trace option variable.</returns>
         public Expression Var1 {
             get {
-                return this.te;
+                return this.var1;
             }
             set {
-                this.te = value;
+                this.var1 = value;
             }
         }
 
@@ -49,10 +49,10 @@ namespace BrabeZo
         /// <returns>The second variable for the trace option variable.</returns>
         public Expression Var2 {
             get {
-                return this.tf;
+                return this.var2;
             }
             set {
-                this.tf = value;
+                this.var2 = value;
             }
         }
 
@@ -63,10 +63,10 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.te != null)
-                yield return this.te;
-            if (this.tf != null)
-                yield return this.tf;
+            if (this.var1 != null)
+                yield return this.var1;
+            if (this.var2 != null)
+                yield return this.var2;
         }
     }
 }

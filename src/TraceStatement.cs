@@ -11,7 +11,7 @@ namespace BrabeZo
     [global::System.CodeDom.Compiler.GeneratedCode("LanguageDesigner", "17.2.664.0")]
     public class TraceStatement : Statement {
     
-        private TraceOption tl;
+        private TraceOption option;
 
         /// <summary>
         /// Initializes a new instance of the TraceStatement class.
@@ -25,7 +25,7 @@ namespace BrabeZo
         /// <returns>The ID that identifies the node type.</returns>
         public override int Id {
             get {
-                return 5032;
+                return VAPAstNodeId.TraceStatement;
             }
         }
 
@@ -35,10 +35,10 @@ namespace BrabeZo
         /// <returns>The trace option.</returns>
         public TraceOption Option {
             get {
-                return this.tl;
+                return this.option;
             }
             set {
-                this.tl = value;
+                this.option = value;
             }
         }
 
@@ -49,8 +49,8 @@ namespace BrabeZo
         protected override global::System.Collections.Generic.IEnumerator<global::ActiproSoftware.Text.Parsing.IAstNode> GetChildrenEnumerator() {
             for (var __children = base.GetChildrenEnumerator(); __children != null && __children.MoveNext();)
                 yield return __children.Current;
-            if (this.tl != null)
-                yield return this.tl;
+            if (this.option != null)
+                yield return this.option;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5001; }
+			get { return VAPAstNodeId.Array; }
 		}
 
 		/// <summary>
@@ -83,7 +83,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5002; }
+			get { return VAPAstNodeId.ArrayAccessExpression; }
 		}
 
 		/// <summary>
@@ -142,7 +142,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5003; }
+			get { return VAPAstNodeId.ArrayDef; }
 		}
 
 		/// <summary>
@@ -192,7 +192,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5004; }
+			get { return VAPAstNodeId.ArrayInitExpression; }
 		}
 
 		/// <summary>
@@ -250,7 +250,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5005; }
+			get { return VAPAstNodeId.AssignmentStatement; }
 		}
 
 		/// <summary>
@@ -302,7 +302,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5006; }
+			get { return VAPAstNodeId.BinaryOperatorExpression; }
 		}
 
 		/// <summary>
@@ -365,7 +365,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5000; }
+			get { return VAPAstNodeId.CompilationUnit; }
 		}
 
 		/// <summary>
@@ -463,7 +463,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5010; }
+			get { return VAPAstNodeId.Expression; }
 		}
 	}
 	/// <summary>
@@ -479,7 +479,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5008; }
+			get { return VAPAstNodeId.Const; }
 		}
 
 		/// <summary>
@@ -520,7 +520,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5009; }
+			get { return VAPAstNodeId.ConstDef; }
 		}
 
 		/// <summary>
@@ -563,7 +563,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5011; }
+			get { return VAPAstNodeId.FunctionAccessExpression; }
 		}
 
 		/// <summary>
@@ -605,7 +605,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5012; }
+			get { return VAPAstNodeId.FunctionArgumentList; }
 		}
 
 		/// <summary>
@@ -645,7 +645,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5013; }
+			get { return VAPAstNodeId.FunctionValueExpression; }
 		}
 
 		/// <summary>
@@ -669,7 +669,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5014; }
+			get { return VAPAstNodeId.GosubStatement; }
 		}
 
 		/// <summary>
@@ -693,7 +693,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5015; }
+			get { return VAPAstNodeId.GotoStatement; }
 		}
 
 		/// <summary>
@@ -719,7 +719,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5016; }
+			get { return VAPAstNodeId.IfStatement; }
 		}
 
 		/// <summary>
@@ -774,7 +774,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5017; }
+			get { return VAPAstNodeId.LabelStatement; }
 		}
 
 		/// <summary>
@@ -817,7 +817,7 @@ namespace BrabeZo {
 		/// Gets the Id value which uniquely identifies the AST node type.
 		/// </summary>
 		public override int Id {
-			get { return 5018; }
+			get { return VAPAstNodeId.LiteralExpression; }
 		}
 
 		/// <summary>
