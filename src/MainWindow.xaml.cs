@@ -256,10 +256,9 @@ namespace BrabeZo {
             if (syntaxEditor == null || resultSet == null)
                 return;
 
-            object objPos = searchResultsText.GetCharacterIndexFromPoint(e.GetPosition(this.searchResultsText), true);
+            int charIndex = searchResultsText.GetCharacterIndexFromPoint(e.GetPosition(this.searchResultsText), true);
             TextSnapshotRange range;
 
-            int charIndex = (int)objPos;
             int lineIndex = searchResultsText.GetLineIndexFromCharacterIndex(charIndex) - 1;
 
             if (lineIndex >= 0 && lineIndex < resultSet.Results.Count) {
@@ -281,8 +280,6 @@ namespace BrabeZo {
         }
         
         void OpenButtonClickCommand(object sender, ExecutedRoutedEventArgs e) {
-            bool IsWrite = true;
-
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog();
             openFileDialog.CheckFileExists = true;
             openFileDialog.Multiselect = false;
@@ -295,8 +292,7 @@ namespace BrabeZo {
             
             openFileDialog.Filter = "File Files(*.*)|*.*";
 
-            var res = openFileDialog.ShowDialog();
-            if (res == IsWrite) {
+            if (openFileDialog.ShowDialog() == true) {
                 OpenFile(openFileDialog.FileName);
             }
         }
@@ -428,10 +424,10 @@ namespace BrabeZo {
                     return SaveAsDocument(window);
                 }
 
-                ((ITextDocument)document).SaveFile(window.FileName, LineTerminator.Newline);
+                document.SaveFile(window.FileName, LineTerminator.Newline);
 
 				// Reset internal flag in SyntaxEditor document
-				((ITextDocument) document).IsModified = false;
+				document.IsModified = false;
 				return true;
 			}
 			catch(Exception ex) {
@@ -458,7 +454,7 @@ namespace BrabeZo {
             // Save the file that lets the user pick
             try {
 				// Save the document
-				DocumentData documentData = (window as EditorDocumentWindow)?.DataContext as DocumentData;
+				DocumentData documentData = window?.DataContext as DocumentData;
 				IEditorDocument document = window?.EditorControl.Document;
 				SaveFileDialog dlg = new SaveFileDialog();
 				dlg.RestoreDirectory = true;
@@ -466,12 +462,12 @@ namespace BrabeZo {
 				dlg.FilterIndex = 0;
 				dlg.DefaultExt = "*.ps";
 				if (dlg.ShowDialog() == true) {
-					((ITextDocument)document).SaveFile(dlg.FileName, LineTerminator.Newline);
+					document.SaveFile(dlg.FileName, LineTerminator.Newline);
                     this.recentFiles.InsertFile(dlg.FileName);
 
 					// Reset internal flag in SyntaxEditor document
-					((ITextDocument)document).FileName = dlg.FileName;
-					((ITextDocument)document).IsModified = false;
+					document.FileName = dlg.FileName;
+					document.IsModified = false;
 					documentData.IsModified = false;
 					documentData.FileName = dlg.FileName;
 					return true;
@@ -709,7 +705,7 @@ namespace BrabeZo {
             }
             // Activate the document window
             if (resultSet.Results.Count > 0) {
-                ((DockingWindow)window).Activate();
+                window.Activate();
             }
         }
         #endregion
@@ -721,10 +717,10 @@ namespace BrabeZo {
 		/// <param name="sender">The source of the event.</param>
 		/// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>
 		void errorListControl_MouseDoubleClick(object sender, MouseButtonEventArgs e) {
-            ListBox v = sender as ListBox;
+            ListBox listBox = sender as ListBox;
  
-            if (v != null) { 
-                IParseError parseError = v.SelectedItem as IParseError;
+            if (listBox != null) { 
+                IParseError parseError = listBox.SelectedItem as IParseError;
                 if (parseError != null && this.dockSite.PrimaryDocument != null) {
                     EditorDocumentWindow primaryDocumentWindow = this.dockSite.PrimaryDocument as EditorDocumentWindow;
                     primaryDocumentWindow.EditorControl.ActiveView.Selection.StartPosition = parseError.PositionRange.StartPosition;

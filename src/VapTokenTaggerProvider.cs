@@ -36,7 +36,7 @@ public sealed partial class VapTokenTaggerProvider : TaggerProviderBase<VAPToken
         // Token Tagger
         if (typeof(ActiproSoftware.Text.Tagging.ITagger<T>).IsAssignableFrom(typeof(VAPTokenTagger))) {
             TaggerCreationContext context = new TaggerCreationContext(this, document);
-            return document.Properties.GetOrCreateSingleton<VAPTokenTagger>((object)typeof(ActiproSoftware.Text.Tagging.ITagger<ITokenTag>), new PropertyDictionary.Creator<VAPTokenTagger>(context.CreateTagger)) as ActiproSoftware.Text.Tagging.ITagger<T>;
+            return document.Properties.GetOrCreateSingleton<VAPTokenTagger>(typeof(ActiproSoftware.Text.Tagging.ITagger<ITokenTag>), new PropertyDictionary.Creator<VAPTokenTagger>(context.CreateTagger)) as ActiproSoftware.Text.Tagging.ITagger<T>;
         }
 
         return null;

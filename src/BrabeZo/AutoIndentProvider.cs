@@ -3,6 +3,7 @@ using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Lexing;
 using ActiproSoftware.Text.Utility;
 using ActiproSoftware.Windows.Controls.SyntaxEditor;
+using BrabeZo;
 using System;
 using System.Linq;
 
@@ -21,7 +22,7 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
     {
     }
 
-    private void OccursBefore(SyntaxEditor editor, TextSnapshotOffset start, Func<string, bool> validateContextIndent)
+    private void ReindentLine(SyntaxEditor editor, TextSnapshotOffset start, Func<string, bool> validateContextIndent)
     {
         // Check arguments
         if (editor == null)
@@ -57,22 +58,22 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
     {
         switch (valueId)
         {
-           case 13:
-           case 14:
-           case 40:
+           case VAPTokenId.ELSE:
+           case VAPTokenId.END:
+           case VAPTokenId.Dot:
               return true;
            default:
               return false;
         }
     }
 
-    private static bool VAPDowngradeKeyword(int valueId)
+    private static bool VAPIndentKeyword(int valueId)
     {
         switch (valueId)
         {
-           case 10:
-           case 11:
-           case 13:
+           case VAPTokenId.SUBROUTINE:
+           case VAPTokenId.IF:
+           case VAPTokenId.ELSE:
               return true;
            default:
               return false;
@@ -108,7 +109,7 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
                         continue;
                     }
 
-                    includeTab = VAPDowngradeKeyword(currentToken.Id);
+                    includeTab = VAPIndentKeyword(currentToken.Id);
                 }
 
                 // If we reach this point, we want to return the current offset as our indent point
@@ -186,8 +187,8 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
             if (e.TypedText == LocalizedStrings.GetString(-1870990861))
             {
                 // Get the last offset inserted as part of the change
-                this.OccursBefore(editor, new TextSnapshotOffset(e.NewSnapshot, e.TextChange.Operations[0].InsertionEndOffset), 
-                    ValidateOccursBefore
+                this.ReindentLine(editor, new TextSnapshotOffset(e.NewSnapshot, e.TextChange.Operations[0].InsertionEndOffset), 
+                    StartsWithOutdentKeyword
                 );
             }
         }
@@ -202,7 +203,7 @@ public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextCha
     {
     }
 
-    private static bool ValidateOccursBefore(string trimmedCurrentText)
+    private static bool StartsWithOutdentKeyword(string trimmedCurrentText)
     {
         if (trimmedCurrentText.StartsWith(LocalizedStrings.GetString(-1870989406))
             || trimmedCurrentText.StartsWith(LocalizedStrings.GetString(-1870989361))

@@ -56,7 +56,7 @@ public sealed class SyntaxLanguageDefinition : SyntaxLanguage {
 			this.RegisterService<TextViewTaggerProvider<DelimiterHighlightTagger>>(new TextViewTaggerProvider<DelimiterHighlightTagger>(typeof(DelimiterHighlightTagger)));
 			this.RegisterDelimiterAutoCompleter(new DelimiterAutoCompleter() {
 				CanCompleteSquareBraces = true,
-				OpenParenthesisTokenId = 2,
+				OpenParenthesisTokenId = BrabeZo.VAPTokenId.OpenParenthesis,
 			});
 
 			this.RegisterService<TextViewTaggerProvider<RegexClassificationTagger>>(new TextViewTaggerProvider<RegexClassificationTagger>(typeof(RegexClassificationTagger)));
