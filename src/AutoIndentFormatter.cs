@@ -2,6 +2,7 @@ using System;
 using ActiproSoftware.Text;
 using ActiproSoftware.Text.Implementation;
 using ActiproSoftware.Text.Utility;
+using BrabeZo;
 
 public sealed class AutoIndentFormatter : ITextFormatter
 {
@@ -26,11 +27,11 @@ public sealed class AutoIndentFormatter : ITextFormatter
         ITextChange textChange = document.CreateTextChange(TextChangeTypes.AutoFormat, options);
 
         int previousToken = -1, indentLevel = 0;
-        bool StatementIsSelectOrCase = false, CaseOrDefaultDetected = false, SwitchOpenDetected = false, StatementIsSwitch = false;
+        bool SubroutineHeaderOpen = false, ConstSectionOpen = false, ArraySectionOpen = false;
 
         while (reader.Token != null && reader.Offset < textSnapshotRange.EndOffset)
         {
-            if (reader.Token.Id == 1)
+            if (reader.Token.Id == VAPTokenId.Whitespace)
             {
                 textChange.DeleteText(reader.Token.TextRange);
             }
@@ -40,99 +41,99 @@ public sealed class AutoIndentFormatter : ITextFormatter
 
                 switch (previousToken)
                 {
-                    case 3:
-                    case 30:
-                    case 44:
-                    case 45:
+                    case VAPTokenId.CloseParenthesis:
+                    case VAPTokenId.Identifier:
+                    case VAPTokenId.Double:
+                    case VAPTokenId.Int:
 
-                        if (reader.Token.Id != 43 && reader.Token.Id != 3 && reader.Token.Id != 5 &&
-                            reader.Token.Id != 4 && reader.Token.Id != 2 && reader.Token.Id != 42 && reader.Token.Id != 41)
+                        if (reader.Token.Id != VAPTokenId.SemiColon && reader.Token.Id != VAPTokenId.CloseParenthesis && reader.Token.Id != VAPTokenId.CloseBracket &&
+                            reader.Token.Id != VAPTokenId.OpenBracket && reader.Token.Id != VAPTokenId.OpenParenthesis && reader.Token.Id != VAPTokenId.Comma && reader.Token.Id != VAPTokenId.Colon)
                             indentBuilder += " ";
 
                         break;
 
-                    case 42:
+                    case VAPTokenId.Comma:
 
-                        if ((StatementIsSwitch && reader.Token.Id == 30) || SwitchOpenDetected)
+                        if ((ArraySectionOpen && reader.Token.Id == VAPTokenId.Identifier) || ConstSectionOpen)
                             indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         else
                             indentBuilder += " ";
 
                         break;
 
-                    case 6:
-                    case 7:
-                    case 10:
-                    case 11:
-                    case 15:
-                    case 16:
-                    case 17:
-                    case 18:
-                    case 19:
-                    case 20:
-                    case 24:
-                    case 25:
-                    case 26:
-                    case 27:
-                    case 28:
-                    case 29:
-                    case 31:
-                    case 32:
-                    case 33:
-                    case 34:
-                    case 35:
-                    case 36:
-                    case 37:
-                    case 38:
-                    case 39:
+                    case VAPTokenId.PROGRAM:
+                    case VAPTokenId.VAP_Frequency:
+                    case VAPTokenId.SUBROUTINE:
+                    case VAPTokenId.IF:
+                    case VAPTokenId.GOSUB:
+                    case VAPTokenId.GOTO:
+                    case VAPTokenId.NOT:
+                    case VAPTokenId.AND:
+                    case VAPTokenId.OR:
+                    case VAPTokenId.TRACE:
+                    case VAPTokenId.WAIT_AT:
+                    case VAPTokenId.UNTIL:
+                    case VAPTokenId.StatementFUNCTION:
+                    case VAPTokenId.ExpressionFUNCTION:
+                    case VAPTokenId.FUNCTIONValue:
+                    case VAPTokenId.SignalDisplay:
+                    case VAPTokenId.Assignment:
+                    case VAPTokenId.Equality:
+                    case VAPTokenId.Inequality:
+                    case VAPTokenId.Addition:
+                    case VAPTokenId.Subtraction:
+                    case VAPTokenId.Multiplication:
+                    case VAPTokenId.Division:
+                    case VAPTokenId.Modulus:
+                    case VAPTokenId.IntegerDivision:
 
                         indentBuilder += " ";
 
                         break;
 
-                    case 40:
+                    case VAPTokenId.Dot:
                         {
-                            SwitchOpenDetected = false;
-                            StatementIsSwitch = false;
+                            ConstSectionOpen = false;
+                            ArraySectionOpen = false;
                             indentLevel--;
                             indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         }
                         break;
 
-                    case 41:
-                    case 46:
-                    case 49:
+                    case VAPTokenId.Colon:
+                    case VAPTokenId.SingleLineCommentText:
+                    case VAPTokenId.MultiLineCommentEndDelimiter:
 
                         indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
 
                         break;
 
-                    case 14:
+                    case VAPTokenId.END:
 
-                        if (reader.Token.Id == 30)
+                        if (reader.Token.Id == VAPTokenId.Identifier)
                             indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
 
                         break;
 
-                    case 8:
-                    case 9:
-                    case 12:
-                    case 13:
+                    case VAPTokenId.CONST:
+                    case VAPTokenId.ARRAY:
+                    case VAPTokenId.THEN:
+                    case VAPTokenId.ELSE:
                         {
                             indentLevel++;
                             indentBuilder += "\n" + StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                         }
                         break;
 
-                    case 43:
+                    case VAPTokenId.SemiColon:
                         {
-                            if (CaseOrDefaultDetected)
+                            if (SubroutineHeaderOpen)
                             {
                                 indentLevel++;
-                                CaseOrDefaultDetected = false;
+                                SubroutineHeaderOpen = false;
                             }
 
-                            if (reader.Token.Id == 48 || reader.Token.Id == 13 || reader.Token.Id == 14)
+                            if (reader.Token.Id == VAPTokenId.MultiLineCommentStartDelimiter || reader.Token.Id == VAPTokenId.ELSE || reader.Token.Id == VAPTokenId.END)
                                 indentBuilder = string.Empty;
                             else
                                 indentBuilder = "\n";
@@ -142,29 +143,29 @@ public sealed class AutoIndentFormatter : ITextFormatter
                         break;
                 }
 
-                if (reader.Token.Id == 30 && reader.PeekToken()?.Id == 41)
+                if (reader.Token.Id == VAPTokenId.Identifier && reader.PeekToken()?.Id == VAPTokenId.Colon)
                 {
                     indentBuilder = "\n";
                     indentLevel = 0;
                     indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                 }
 
-                if (reader.Token.Id == 7 || reader.Token.Id == 8 || reader.Token.Id == 9 || reader.Token.Id == 10)
+                if (reader.Token.Id == VAPTokenId.VAP_Frequency || reader.Token.Id == VAPTokenId.CONST || reader.Token.Id == VAPTokenId.ARRAY || reader.Token.Id == VAPTokenId.SUBROUTINE)
                 {
-                    if (reader.Token.Id == 8)
+                    if (reader.Token.Id == VAPTokenId.CONST)
                     {
-                        SwitchOpenDetected = true;
+                        ConstSectionOpen = true;
                     }
-                    else if (reader.Token.Id == 9)
+                    else if (reader.Token.Id == VAPTokenId.ARRAY)
                     {
-                        SwitchOpenDetected = false;
-                        StatementIsSwitch = true;
+                        ConstSectionOpen = false;
+                        ArraySectionOpen = true;
                     }
-                    else if (reader.Token.Id == 10)
+                    else if (reader.Token.Id == VAPTokenId.SUBROUTINE)
                     {
-                        SwitchOpenDetected = false;
-                        StatementIsSwitch = false;
-                        CaseOrDefaultDetected = true;
+                        ConstSectionOpen = false;
+                        ArraySectionOpen = false;
+                        SubroutineHeaderOpen = true;
                     }
 
                     indentBuilder = "\n";
@@ -172,7 +173,7 @@ public sealed class AutoIndentFormatter : ITextFormatter
                     indentBuilder += StringHelper.GetIndentText(document.AutoConvertTabsToSpaces, indentSize, indentLevel * indentSize);
                 }
 
-                if (reader.Token.Id == 14 || reader.Token.Id == 13)
+                if (reader.Token.Id == VAPTokenId.END || reader.Token.Id == VAPTokenId.ELSE)
                 {
                     indentBuilder = "\n";
                     indentLevel--;
