@@ -742,23 +742,21 @@ namespace BrabeZo {
                 return;
             }
 
-            int HowManyLoads = 100;
-
             // Show loading temporarily
             item.IsLoading = true;
             
             Task task = null;
             if (item == Tree_RootItem) {
                 // At the drive level
-                task = new Task(() => LoadDrives(item, ref HowManyLoads));
+                task = new Task(() => LoadDrives(item));
             } else {
                 // At a folder level
-                task = new Task(() => LoadChildren(item, ref HowManyLoads));
+                task = new Task(() => LoadChildren(item));
             }
             task.Start();
         }
 
-        void LoadDrives(FileTreeNode node, ref int HowManyLoads) {
+        void LoadDrives(FileTreeNode node) {
             // Populate with children
             if (!node.IsUserFolder) {
                 node.LoadFoldersAndFiles();
@@ -766,7 +764,7 @@ namespace BrabeZo {
             }
         }
 
-        void LoadChildren(FileTreeNode node, ref int HowManyLoads) {
+        void LoadChildren(FileTreeNode node) {
             if (!node.IsUserFolder) {
                 // Populate with children
                 node.LoadFoldersAndFiles();

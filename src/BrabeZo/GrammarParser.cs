@@ -8,20 +8,20 @@ public sealed class GrammarParser : LLParserBase
 {
     private SourceLexer lexer;
 
-    public GrammarParser(SourceLexer elementFactory) : this(new BrabeZoGrammar(), elementFactory)
+    public GrammarParser(SourceLexer lexer) : this(new BrabeZoGrammar(), lexer)
     {
     }
 
     public GrammarParser() : base(new BrabeZoGrammar())
     {
-        SyntaxClassificationTypes elementFactory = new SyntaxClassificationTypes();
-        elementFactory.GetClassificationTypes();
-        lexer = new SourceLexer(elementFactory);
+        SyntaxClassificationTypes classificationTypes = new SyntaxClassificationTypes();
+        classificationTypes.GetClassificationTypes();
+        lexer = new SourceLexer(classificationTypes);
     }
 
-    public GrammarParser(BrabeZoGrammar grammar, SourceLexer elementFactory) : base(grammar)
+    public GrammarParser(BrabeZoGrammar grammar, SourceLexer lexer) : base(grammar)
     {
-        lexer = elementFactory;
+        this.lexer = lexer;
     }
 
     public override ITokenReader CreateTokenReader(ITextBufferReader provider)
