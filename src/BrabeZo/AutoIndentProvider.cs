@@ -12,8 +12,8 @@ using System.Linq;
 /// </summary>
 public sealed class AutoIndentProvider : IIndentProvider, IEditorDocumentTextChangeEventSink
 {
-    private const int WhitespaceTokenId = 1;
-    private const int LineTerminatorTokenId = 43;
+    private const int WhitespaceTokenId = VAPTokenId.Whitespace;
+    private const int LineTerminatorTokenId = VAPTokenId.SemiColon;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="AutoIndentProvider"/> class.
